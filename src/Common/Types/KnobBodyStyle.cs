@@ -1,0 +1,8 @@
+namespace Solvonex.Types
+{
+    public enum KnobBodyStyle : int
+    {
+        Raised,
+        RaisedEdge
+    }
+}

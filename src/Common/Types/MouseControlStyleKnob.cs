@@ -1,0 +1,8 @@
+namespace Solvonex.Types
+{
+    public enum MouseControlStyleKnob : int
+    {
+        ClickToGoto,
+        DragToDestination
+    }
+}

@@ -1,0 +1,9 @@
+namespace Solvonex.Types
+{
+    public enum MouseControlStyleSwitchPanel : int
+    {
+        DragToDestination,
+        ClickLabel,
+        All
+    }
+}

@@ -1,0 +1,8 @@
+namespace Solvonex.Types
+{
+    public enum MouseControlStyleSwitchSlider : int
+    {
+        ClickToGoto,
+        DragToDestination
+    }
+}

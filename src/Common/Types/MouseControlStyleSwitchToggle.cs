@@ -1,0 +1,9 @@
+namespace Solvonex.Types
+{
+    public enum MouseControlStyleSwitchToggle : int
+    {
+        ClickToToggle,
+        ClickDestination,
+        DragToDestination
+    }
+}

@@ -1,0 +1,9 @@
+namespace Solvonex.Types
+{
+    public enum OdometerBackStyle : int
+    {
+        Gradient,
+        Flat,
+        None
+    }
+}

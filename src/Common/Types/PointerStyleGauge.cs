@@ -1,0 +1,11 @@
+namespace Solvonex.Types
+{
+    public enum PointerStyleGauge : int
+    {
+        Pointer,
+        Triangle,
+        TLine,
+        ColorBar,
+        Tube
+    }
+}

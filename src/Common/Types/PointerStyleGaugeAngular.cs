@@ -1,0 +1,10 @@
+namespace Solvonex.Types
+{
+    public enum PointerStyleGaugeAngular : int
+    {
+        ArrowLine,
+        Arrow,
+        Line,
+        Triangle
+    }
+}

@@ -1,0 +1,12 @@
+namespace Solvonex.Types
+{
+    public enum PointerStyleKnob : int
+    {
+        DotSunken,
+        DotRaised,
+        Dot,
+        LineCenter,
+        LineCustom,
+        Triangle
+    }
+}

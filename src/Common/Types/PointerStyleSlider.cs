@@ -1,0 +1,10 @@
+namespace Solvonex.Types
+{
+    public enum PointerStyleSlider : int
+    {
+        Bar,
+        BarIndicator,
+        BarIndicatorLight,
+        Pointer
+    }
+}

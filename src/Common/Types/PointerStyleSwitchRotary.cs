@@ -1,0 +1,8 @@
+namespace Solvonex.Types
+{
+    public enum PointerStyleSwitchRotary : int
+    {
+        Pointer,
+        Bar
+    }
+}

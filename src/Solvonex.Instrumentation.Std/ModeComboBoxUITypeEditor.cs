@@ -1,0 +1,26 @@
+using System.ComponentModel.Design;
+using System.ComponentModel;
+using System.Design;
+using System.Windows.Forms.Design;
+using System.Windows.Forms;
+
+using Solvonex.Instrumentation;
+using Solvonex.Instrumentation.Design;
+
+namespace Solvonex.Design
+{
+    public class ModeComboBoxUITypeEditor : UITypeEditorBase
+    {
+        protected override PlugInStandard CreatePlugIn()
+        {
+            return new ModeComboBoxEditorPlugIn();
+        }
+        protected override string Title
+        {
+            get
+            {
+               return "Mode ComboBox Editor";
+            }
+        }
+    }    
+}

@@ -1,0 +1,68 @@
+using System.Windows.Forms;
+
+using WFDesign;
+
+using Solvonex;
+using Solvonex.Classes;
+using Solvonex.Types;
+
+namespace Solvonex.Design
+
+{
+	[System.ComponentModel.DesignerCategoryAttribute("Form")]
+	[System.ComponentModel.ToolboxItem(false)]
+	public partial class PointerGaugeAngularEditorPlugIn : Solvonex.Design.PlugInStandard
+	{
+		public PointerGaugeAngularEditorPlugIn()
+		{
+			InitializeComponent();
+			Setup();
+		}
+
+		public override void Upload()
+		{
+			Solvonex.Classes.PointerGaugeAngular pointer;
+			pointer = Value as Solvonex.Classes.PointerGaugeAngular;
+			SizeNumericUpDown.Value = pointer.Size;
+			StyleComboBox.SelectedIndex = (int)pointer.Style;
+			MarginNumericUpDown.Value = pointer.Margin;
+			VisibleCheckBox.Checked = pointer.Visible;
+			ColorPicker.Color = pointer.Color;
+		}
+
+		public override void Download()
+		{
+			Solvonex.Classes.PointerGaugeAngular pointer;
+			pointer = Value as Solvonex.Classes.PointerGaugeAngular;
+			pointer.Size = (int)SizeNumericUpDown.Value;			
+			pointer.Style = (PointerStyleGaugeAngular)StyleComboBox.SelectedIndex;	
+			pointer.Margin = (int)MarginNumericUpDown.Value;
+			pointer.Visible = VisibleCheckBox.Checked;
+			pointer.Color = ColorPicker.Color;
+		}
+
+        private void Setup()
+        {
+            LoadEnums(typeof(Solvonex.Types.PointerStyleGaugeAngular), StyleComboBox);
+        }
+
+		/// <summary>
+		/// Override this method to create any Plug Ins variables.
+		/// NOTE: DO NOT create any controls here, they will not Get
+		/// referenced on the Designer file.
+		/// Any controls must be created in Visual Studio   
+		/// </summary>
+		public override void CreatePlugIns()
+		{
+			base.CreatePlugIns();
+
+			PlugIns.Add (new ValueDoubleSimpleEditorPlugIn ());
+			this.PlugIns[PlugIns.Count-1].TabName = "Value";
+		}
+
+		public override void SetSubPlugInsValue()
+		{
+			this.PlugIns[0].Value = (Value as Solvonex.Classes.PointerGaugeAngular).Value;
+		}
+	}
+}

@@ -1,0 +1,61 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Drawing.Design;
+
+using Solvonex.Design;
+using Solvonex.Types;
+
+
+namespace Solvonex.Classes
+{
+	/// <summary>
+    /// Used to define user interface properties for the instrumentation rotary switch control.
+	/// <para>NOTE: Setting values at design time will change the default values at run time.</para>
+    /// </summary>
+    [ DefaultProperty("MouseControlStyle") ]
+    [Editor(typeof(UIControlSwitchRotaryUITypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
+    public sealed class UIControlSwitchRotary : UIControl
+	{
+		#region Constructors
+	
+		/// <summary>
+		/// Initializes a new instance.
+		/// </summary>
+		public UIControlSwitchRotary() : base()
+		{
+			DoCreate();
+		}
+		#endregion Constructors
+      
+		#region Public Methods
+		private bool ShouldSerializeMouseControlStyle()
+		{
+			return PropertyShouldSerialize ( "MouseControlStyle" );
+		}
+		/// <summary>
+		/// Reset design time changes for this property.
+		/// </summary>
+		private void ResetMouseControlStyle()
+		{
+			PropertyReset ( "MouseControlStyle" );
+		}
+      private MouseControlStyleSwitchRotary m_MouseControlStyle;
+      [RefreshProperties(RefreshProperties.All), Description("Specifies how the user can use the mouse to move the pointer.")]
+      public MouseControlStyleSwitchRotary MouseControlStyle
+      {
+         get { return m_MouseControlStyle; }
+         set
+         {
+               // Do not allow inherited properties to be overwritten by design time defaults.
+            PropertyUpdateDefault ( "MouseControlStyle", value );
+
+            if (MouseControlStyle != value)
+            {
+               m_MouseControlStyle = value;
+               DoPropertyChange ( this, "MouseControlStyle" );
+            }
+         }
+      }
+		#endregion Public Methods
+	}
+}
