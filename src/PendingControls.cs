@@ -1,0 +1,61 @@
+// Controls that SolvonexLicenseProviderStd names and that are not in the build yet, so that the provider compiles
+// meanwhile. Each line goes when its control comes into the build; the file goes when the last one does.
+namespace Solvonex.Instrumentation.Standard
+{
+	internal class DisplayDouble { }
+
+	internal class DisplayInteger { }
+
+	internal class DisplayString { }
+
+	internal class EditDouble { }
+
+	internal class EditInteger { }
+
+	internal class EditString { }
+
+	internal class GaugeAngular { }
+
+	internal class GaugeLinear { }
+
+	internal class Knob { }
+
+	internal class Label { }
+
+	internal class Led { }
+
+	internal class LedBar { }
+
+	internal class LedSpiral { }
+
+	internal class ModeComboBox { }
+
+	internal class Odometer { }
+
+	internal class SevenSegmentAnalog { }
+
+	internal class SevenSegmentBinary { }
+
+	internal class SevenSegmentCharacter { }
+
+	internal class SevenSegmentClock { }
+
+	internal class SevenSegmentHexadecimal { }
+
+	internal class SevenSegmentInteger { }
+
+	internal class Slider { }
+
+	internal class SwitchLed { }
+
+	internal class SwitchPanel { }
+
+	internal class SwitchRotary { }
+
+	internal class SwitchSlider { }
+
+	internal class SwitchToggle { }
+
+	internal class Thermometer { }
+
+}
