@@ -4,10 +4,8 @@ using System.ComponentModel.Design;
 using System.Windows.Forms.Design;
 using System.Windows.Forms;
 using Solvonex.Instrumentation.Standard;
-using Solvonex.DragDrop;
 using Solvonex.Classes;
 using Solvonex.Delegates;
-using Solvonex.Resources;
 using Solvonex.Types;
 using Solvonex.Instrumentation;
 

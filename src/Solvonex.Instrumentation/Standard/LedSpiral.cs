@@ -7,7 +7,6 @@ using System.ComponentModel;
 using Solvonex.Classes;
 using Solvonex.Delegates;
 using Solvonex.Types;
-using Solvonex.Resources;
 
 namespace Solvonex.Instrumentation.Standard
 {
