@@ -65,12 +65,15 @@ namespace Solvonex.Classes
 			get { return Rectangle.Round(m_DrawRectangle); }
 		}
 
-		public float Left { get { return m_DrawRectangle.Left; } }
-		public float Top { get { return m_DrawRectangle.Top; } }
+		/// <summary>
+		/// The left edge; setting it moves the rectangle, keeping its width (Top likewise)
+		/// </summary>
+		public float Left { get { return m_DrawRectangle.Left; } set { m_DrawRectangle.X = value; } }
+		public float Top { get { return m_DrawRectangle.Top; } set { m_DrawRectangle.Y = value; } }
 		public float Right { get { return m_DrawRectangle.Right; } }
 		public float Bottom { get { return m_DrawRectangle.Bottom; } }
-		public float Width { get { return m_DrawRectangle.Width; } }
-		public float Height { get { return m_DrawRectangle.Height; } }
+		public float Width { get { return m_DrawRectangle.Width; } set { m_DrawRectangle.Width = value; } }
+		public float Height { get { return m_DrawRectangle.Height; } set { m_DrawRectangle.Height = value; } }
 		public int CenterX { get { return (int)Math.Round(m_DrawRectangle.Left + m_DrawRectangle.Width / 2f); } }
 		public int CenterY { get { return (int)Math.Round(m_DrawRectangle.Top + m_DrawRectangle.Height / 2f); } }
 		public Point CenterPoint { get { return new Point(CenterX, CenterY); } }
@@ -115,6 +118,21 @@ namespace Solvonex.Classes
 			{
 				pen = new Pen(color);
 				m_Pens[color] = pen;
+			}
+			return pen;
+		}
+
+		/// <summary>
+		/// A cached pen of the colour and width
+		/// </summary>
+		public Pen Pen(Color color, float width)
+		{
+			string key = color.ToArgb().ToString() + "/" + width.ToString();
+			Pen pen = (Pen)m_Pens[key];
+			if (pen == null)
+			{
+				pen = new Pen(color, width);
+				m_Pens[key] = pen;
 			}
 			return pen;
 		}

@@ -29,6 +29,7 @@ namespace Solvonex.Classes
 		private bool m_SettingDefaults;
 		private bool m_GettingDefault;
 		private bool m_DefaultReadBack;
+		private bool m_Visible = true;
 
 		protected SubClassBase()
 		{
@@ -111,6 +112,23 @@ namespace Solvonex.Classes
 		public bool Loading
 		{
 			get { return m_ControlBase != null && m_ControlBase.Loading; }
+		}
+
+		/// <summary>
+		/// Whether the sub-class is drawn; a sub-class that offers it re-declares it public
+		/// </summary>
+		protected bool Visible
+		{
+			get { return m_Visible; }
+			set
+			{
+				PropertyUpdateDefault("Visible", value);
+				if (m_Visible != value)
+				{
+					m_Visible = value;
+					DoPropertyChange(this, "Visible");
+				}
+			}
 		}
 
 		protected void DoCreate()
