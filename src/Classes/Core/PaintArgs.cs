@@ -65,12 +65,18 @@ namespace Solvonex.Classes
 			get { return Rectangle.Round(m_DrawRectangle); }
 		}
 
-		public float Left { get { return m_DrawRectangle.Left; } }
-		public float Top { get { return m_DrawRectangle.Top; } }
+		/// <summary>
+		/// The left edge; setting it moves the rectangle, keeping its width
+		/// </summary>
+		public float Left { get { return m_DrawRectangle.Left; } set { m_DrawRectangle.X = value; } }
+		/// <summary>
+		/// The top edge; setting it moves the rectangle, keeping its height
+		/// </summary>
+		public float Top { get { return m_DrawRectangle.Top; } set { m_DrawRectangle.Y = value; } }
 		public float Right { get { return m_DrawRectangle.Right; } }
 		public float Bottom { get { return m_DrawRectangle.Bottom; } }
-		public float Width { get { return m_DrawRectangle.Width; } }
-		public float Height { get { return m_DrawRectangle.Height; } }
+		public float Width { get { return m_DrawRectangle.Width; } set { m_DrawRectangle.Width = value; } }
+		public float Height { get { return m_DrawRectangle.Height; } set { m_DrawRectangle.Height = value; } }
 		public int CenterX { get { return (int)Math.Round(m_DrawRectangle.Left + m_DrawRectangle.Width / 2f); } }
 		public int CenterY { get { return (int)Math.Round(m_DrawRectangle.Top + m_DrawRectangle.Height / 2f); } }
 		public Point CenterPoint { get { return new Point(CenterX, CenterY); } }
