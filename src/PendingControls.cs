@@ -12,8 +12,6 @@ namespace Solvonex.Instrumentation.Standard
 
 	internal class EditInteger { }
 
-	internal class EditString { }
-
 	internal class GaugeAngular { }
 
 	internal class GaugeLinear { }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using Solvonex.SystemCore;
 using Solvonex.Instrumentation;
 using Solvonex.Classes;
 using Solvonex.Delegates;
