@@ -5,7 +5,6 @@ using System.Windows.Forms.Design;
 using System.Windows.Forms;
 
 using Solvonex.Instrumentation;
-using Solvonex.Instrumentation.Design;
 
 namespace Solvonex.Design
 {

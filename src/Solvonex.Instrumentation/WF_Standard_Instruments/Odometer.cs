@@ -13,13 +13,13 @@ using Solvonex.Classes;
 namespace Solvonex.Instrumentation.Standard
 {
     [LicenseProvider(typeof(SolvonexLicenseProviderStd))]
-    [Designer(typeof(Design.OdometerDesigner))]
+    [Designer(typeof(Solvonex.Design.OdometerDesigner))]
     [DesignerCategory("code")]
     [DefaultProperty("Name")]
     [DefaultEvent("ValueChanged")]
     [ToolboxBitmap(typeof(ToolboxBitmaps.Access), "Odometer.bmp")]
     [Description("Odometer")]
-    [Editor(typeof(Design.OdometerUITypeEditor), typeof(UITypeEditor))]
+    [Editor(typeof(Solvonex.Design.OdometerUITypeEditor), typeof(UITypeEditor))]
     public class Odometer : ControlBase
     {
         #region Private Fields

@@ -10,7 +10,7 @@ namespace Solvonex.Instrumentation.Standard
 {
 	[ToolboxBitmap(typeof(ToolboxBitmaps.Access), "GaugeLinear.bmp")]
 	[DescriptionAttribute("GaugeLinear")]
-	[Designer(typeof(Design.GaugeLinearDesigner))]
+	[Designer(typeof(Solvonex.Design.GaugeLinearDesigner))]
 	[DefaultProperty("Name")]
 	[DefaultEvent("ValueChanged")]
 	[LicenseProvider(typeof(SolvonexLicenseProviderStd))]

@@ -13,11 +13,11 @@ namespace Solvonex.Instrumentation.Standard
 {
     //
     [ToolboxBitmap(typeof(ToolboxBitmaps.Access), "SwitchPanel.bmp")]
-    [Designer(typeof(Design.SwitchPanelDesigner))]
+    [Designer(typeof(Solvonex.Design.SwitchPanelDesigner))]
     [DesignerCategory("code")]
     [DefaultEvent("ValueChanged")]
     [DefaultProperty("Name")]
-    [Editor(typeof (Design.SwitchPanelUITypeEditor), typeof (UITypeEditor))]
+    [Editor(typeof (Solvonex.Design.SwitchPanelUITypeEditor), typeof (UITypeEditor))]
     [Description("SwitchPanel")]
     [LicenseProvider(typeof(SolvonexLicenseProviderStd))]
     public class SwitchPanel : ControlBase
