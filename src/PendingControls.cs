@@ -26,10 +26,6 @@ namespace Solvonex.Instrumentation.Standard
 
 	internal class LedSpiral { }
 
-	internal class ModeComboBox { }
-
-	internal class Odometer { }
-
 	internal class SevenSegmentAnalog { }
 
 	internal class SevenSegmentBinary { }

@@ -9,7 +9,6 @@ using Solvonex.Design.Components;
 
 using Solvonex.Instrumentation;
 using Solvonex.Instrumentation.Standard;
-using Solvonex.AboutBase;
 using Solvonex.Classes;
 
 namespace Solvonex.Design

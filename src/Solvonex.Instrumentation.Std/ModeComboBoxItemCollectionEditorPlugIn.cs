@@ -7,7 +7,6 @@ using System.Windows.Forms.Design;
 using Solvonex.Classes;
 using Solvonex.Design;
 using Solvonex;
-using Solvonex.AboutBase;
 using Solvonex.Instrumentation;
 
 namespace Solvonex.Design

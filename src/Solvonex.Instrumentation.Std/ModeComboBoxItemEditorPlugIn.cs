@@ -7,7 +7,6 @@ using System.Drawing;
 using Solvonex.Special;
 
 using Solvonex.Instrumentation;
-using Solvonex.AboutBase;
 using Solvonex.Classes;
 
 namespace Solvonex.Design

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using Solvonex.Types;
 using Solvonex.Classes;
-using Solvonex.Internal;
 using Solvonex.Design;
 
 namespace Solvonex.Classes

@@ -8,7 +8,6 @@ using Solvonex.Types;
 using Solvonex.Design;
 using Solvonex.Design.Components;
 using Solvonex.Instrumentation.Standard;
-using Solvonex.Instrumentation.Standard.Shared;
 using Solvonex.Special;
 
 namespace Solvonex.Design
