@@ -12,8 +12,6 @@ namespace Solvonex.Instrumentation.Standard
 
 	internal class EditInteger { }
 
-	internal class EditString { }
-
 	internal class GaugeAngular { }
 
 	internal class GaugeLinear { }
@@ -27,10 +25,6 @@ namespace Solvonex.Instrumentation.Standard
 	internal class LedBar { }
 
 	internal class LedSpiral { }
-
-	internal class ModeComboBox { }
-
-	internal class Odometer { }
 
 	internal class SevenSegmentAnalog { }
 

@@ -66,9 +66,12 @@ namespace Solvonex.Classes
 		}
 
 		/// <summary>
-		/// The left edge; setting it moves the rectangle, keeping its width (Top likewise)
+		/// The left edge; setting it moves the rectangle, keeping its width
 		/// </summary>
 		public float Left { get { return m_DrawRectangle.Left; } set { m_DrawRectangle.X = value; } }
+		/// <summary>
+		/// The top edge; setting it moves the rectangle, keeping its height
+		/// </summary>
 		public float Top { get { return m_DrawRectangle.Top; } set { m_DrawRectangle.Y = value; } }
 		public float Right { get { return m_DrawRectangle.Right; } }
 		public float Bottom { get { return m_DrawRectangle.Bottom; } }
