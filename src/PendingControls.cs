@@ -6,8 +6,6 @@ namespace Solvonex.Instrumentation.Standard
 
 	internal class DisplayInteger { }
 
-	internal class DisplayString { }
-
 	internal class EditDouble { }
 
 	internal class EditInteger { }
@@ -19,8 +17,6 @@ namespace Solvonex.Instrumentation.Standard
 	internal class GaugeLinear { }
 
 	internal class Knob { }
-
-	internal class Label { }
 
 	internal class Led { }
 

@@ -10,7 +10,6 @@ using Solvonex;
 using Solvonex.Design;
 using Solvonex.Types;
 using Solvonex.Classes;
-using Solvonex.Native;
 
 
 namespace Solvonex.Instrumentation.Standard
