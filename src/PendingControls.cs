@@ -6,13 +6,9 @@ namespace Solvonex.Instrumentation.Standard
 
 	internal class DisplayInteger { }
 
-	internal class DisplayString { }
-
 	internal class EditDouble { }
 
 	internal class EditInteger { }
-
-	internal class EditString { }
 
 	internal class GaugeAngular { }
 
@@ -20,17 +16,11 @@ namespace Solvonex.Instrumentation.Standard
 
 	internal class Knob { }
 
-	internal class Label { }
-
 	internal class Led { }
 
 	internal class LedBar { }
 
 	internal class LedSpiral { }
-
-	internal class ModeComboBox { }
-
-	internal class Odometer { }
 
 	internal class SevenSegmentAnalog { }
 
