@@ -18,10 +18,6 @@ namespace Solvonex.Instrumentation.Standard
 
 	internal class Led { }
 
-	internal class LedBar { }
-
-	internal class LedSpiral { }
-
 	internal class SevenSegmentAnalog { }
 
 	internal class SevenSegmentBinary { }

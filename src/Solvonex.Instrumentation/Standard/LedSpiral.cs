@@ -340,7 +340,7 @@ namespace Solvonex.Instrumentation.Standard
 		    double angleChange = ScaleRange.Span / ((double)tempInt) * ((double)(Segments.Thickness + Segments.Separation));
             for (Int32 count = 0; count < segmentCount; count++)
 			{
-				valueOn = ((double)count) * angleChange;
+				valueOn = ScaleRange.Min + ((double)count) * angleChange;
 			
 
 				// update led color
