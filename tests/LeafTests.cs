@@ -23,6 +23,7 @@ namespace Solvonex.Tests
 			Assert.Equal("3.1 V", f.GetText(3.14159));
 			Assert.Equal("-1200 V", f.GetText(-1234));
 			Assert.Equal("0.0012 V", f.GetText(0.001234));
+			Assert.Equal("10 V", f.GetText(9.99));
 			Assert.Equal("0 V", f.GetText(0));
 
 			f.Style = TextFormatDoubleStyle.DateTime;
@@ -88,6 +89,39 @@ namespace Solvonex.Tests
 			foreach (double v in new double[] { 0, 25, 100 })
 			{
 				Assert.Equal(v, r.AngleToValue(r.ValueToAngle(v) + 720), 6);
+			}
+		}
+
+		[Fact]
+		public void OutlineFramesTheRectangleFromOutsideAndBevelLightsItsTopLeftEdge()
+		{
+			using (Bitmap bmp = new Bitmap(40, 40))
+			using (Graphics g = Graphics.FromImage(bmp))
+			using (PaintArgs p = new PaintArgs(g, new Rectangle(10, 10, 20, 20), Color.Gray))
+			{
+				g.Clear(Color.White);
+				Outline outline = new Outline();
+				outline.Color = Color.Black;
+				outline.Thickness = 3;
+				outline.Draw(p);
+				Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(8, 20).ToArgb());
+				Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(20, 31).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(6, 20).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(20, 20).ToArgb());
+
+				Bevel bevel = new Bevel();
+				bevel.Visible = true;
+				bevel.Thickness = 2;
+				bevel.Style = BevelStyle.Raised;
+				((IBevel)bevel).DrawRange(p, Color.Gray, System.Windows.Forms.Orientation.Vertical);
+				Assert.Equal(PaintArgs.Lighten3(Color.Gray).ToArgb(), bmp.GetPixel(20, 10).ToArgb());
+				Assert.Equal(PaintArgs.Darken4(Color.Gray).ToArgb(), bmp.GetPixel(29, 20).ToArgb());
+				Assert.Equal(Color.Gray.ToArgb(), bmp.GetPixel(20, 20).ToArgb());
+
+				bevel.Style = BevelStyle.Lowered;
+				((IBevel)bevel).Draw(p, Color.Gray, System.Windows.Forms.Orientation.Vertical);
+				Assert.Equal(PaintArgs.Darken4(Color.Gray).ToArgb(), bmp.GetPixel(20, 10).ToArgb());
+				Assert.Equal(p.DrawRectangle, new RectangleF(10, 10, 20, 20));
 			}
 		}
 

@@ -97,23 +97,23 @@ namespace Solvonex.Classes
 			int precision = Math.Max(0, m_Precision);
 			if (m_PrecisionStyle == PrecisionStyle.Precision)
 			{
+				// significant digits: round to them (which can add a digit, 9.99 to 10), then write as many decimals as they reach
+				int digits = Math.Max(1, precision);
+				int decimals = value == 0 ? 0 : digits - Magnitude(value);
+				value = decimals < 0 ? Math.Round(value / Math.Pow(10, -decimals)) * Math.Pow(10, -decimals) : Math.Round(value, Math.Min(decimals, 15));
 				if (value == 0)
 				{
 					return "0";
 				}
-				// significant digits: round to them, then write as many decimals as they reach
-				int digits = Math.Max(1, precision);
-				int magnitude = (int)Math.Floor(Math.Log10(Math.Abs(value))) + 1;
-				int decimals = digits - magnitude;
-				if (decimals < 0)
-				{
-					double step = Math.Pow(10, -decimals);
-					value = Math.Round(value / step) * step;
-					decimals = 0;
-				}
+				decimals = Math.Max(0, digits - Magnitude(value));
 				precision = Math.Min(decimals, 15);
 			}
 			return value.ToString("F" + precision, CultureInfo.InvariantCulture);
+		}
+
+		private static int Magnitude(double value)
+		{
+			return (int)Math.Floor(Math.Log10(Math.Abs(value))) + 1;
 		}
 		#endregion
 	}
