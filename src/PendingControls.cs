@@ -10,12 +10,6 @@ namespace Solvonex.Instrumentation.Standard
 
 	internal class EditInteger { }
 
-	internal class GaugeAngular { }
-
-	internal class GaugeLinear { }
-
-	internal class Knob { }
-
 	internal class Led { }
 
 	internal class LedBar { }

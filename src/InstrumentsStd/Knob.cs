@@ -11,10 +11,8 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 using Solvonex;
 using Solvonex.Classes;
-using Solvonex.Strings;
 using Solvonex.Types;
 using Solvonex.Delegates;
-using Solvonex.Hooks;
 using Solvonex.Design;
 
 namespace Solvonex.Instrumentation.Standard
@@ -403,7 +401,7 @@ namespace Solvonex.Instrumentation.Standard
 		{
 			if(!IsMouseDown) return;
 
-			if(UIControl.MouseControlStyle == MouseControlStyleKnob.Drag)
+			if(UIControl.MouseControlStyle == MouseControlStyleKnob.ClickToGoto)
 			{
 				Value.AsDouble = MouseToValue(e);
 			}
@@ -553,8 +551,8 @@ namespace Solvonex.Instrumentation.Standard
 			I_Display.HubRadius = 0;
 			I_Display.Generate(p);
 			I_Display.Draw(p);
-			Body.Draw(p, I_Display.CenterPoint, IsDown);
-			Pointer.Draw(p, I_Display.CenterPoint, angle, Body.RadiusEdge);
+			((IKnobBody)Body).Draw(p, I_Display.CenterPoint, IsDown);
+			((IPointerKnob)Pointer).Draw(p, I_Display.CenterPoint, angle, ((IKnobBody)Body).RadiusEdge);
 			p.Reset();
 			m_CenterPoint = I_Display.CenterPoint;
 			if (UIControl.FocusRectangleShow && Focused)

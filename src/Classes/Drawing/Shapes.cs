@@ -6,7 +6,7 @@ namespace Solvonex.Classes
 {
 	/// <summary>
 	/// The outlines of pointers, fitted to the draw rectangle of the arguments and pointing the given way.
-	/// DownLeft and DownRight are the pointers of an upright slider: they point left and right.
+	/// East and DownRight point right, DownLeft left (the pointers beside an upright scale), North up.
 	/// </summary>
 	public sealed class Shapes
 	{
@@ -20,20 +20,12 @@ namespace Solvonex.Classes
 			{
 				return 90;
 			}
-			if (direction == Direction.West || direction == Direction.DownLeft)
-			{
-				return 180;
-			}
-			if (direction == Direction.South)
-			{
-				return 270;
-			}
-			return 0;
+			return direction == Direction.DownLeft ? 180 : 0;
 		}
 
 		/// <summary>
-		/// A five-sided pointer: a bar with a pointed end. The points run from the tip round by the top (or left) side,
-		/// so that the first edge faces up and the last two face down and right.
+		/// A five-sided pointer: a bar with a pointed end. The points run so that the first three edges face up or
+		/// left and the last two down or right (for light and dark faces).
 		/// </summary>
 		public static Point[] GetPointerPoints(PaintArgs p, Direction direction)
 		{
@@ -45,8 +37,6 @@ namespace Solvonex.Classes
 					return new Point[] { new Point(cx, r.Top), new Point(r.Left, r.Top + r.Width / 2), new Point(r.Left, r.Bottom), new Point(r.Right, r.Bottom), new Point(r.Right, r.Top + r.Width / 2) };
 				case 180:
 					return new Point[] { new Point(r.Right, r.Top), new Point(r.Left + r.Height / 2, r.Top), new Point(r.Left, cy), new Point(r.Left + r.Height / 2, r.Bottom), new Point(r.Right, r.Bottom) };
-				case 270:
-					return new Point[] { new Point(r.Left, r.Top), new Point(r.Left, r.Bottom - r.Width / 2), new Point(cx, r.Bottom), new Point(r.Right, r.Bottom - r.Width / 2), new Point(r.Right, r.Top) };
 				default:
 					return new Point[] { new Point(r.Right, cy), new Point(r.Right - r.Height / 2, r.Top), new Point(r.Left, r.Top), new Point(r.Left, r.Bottom), new Point(r.Right - r.Height / 2, r.Bottom) };
 			}
@@ -65,8 +55,6 @@ namespace Solvonex.Classes
 					return new Point[] { new Point(r.Left, r.Bottom), new Point(cx, r.Top), new Point(r.Right, r.Bottom) };
 				case 180:
 					return new Point[] { new Point(r.Right, r.Top), new Point(r.Left, cy), new Point(r.Right, r.Bottom) };
-				case 270:
-					return new Point[] { new Point(r.Left, r.Top), new Point(cx, r.Bottom), new Point(r.Right, r.Top) };
 				default:
 					return new Point[] { new Point(r.Left, r.Top), new Point(r.Right, cy), new Point(r.Left, r.Bottom) };
 			}

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using Solvonex.Classes;
 using Solvonex.Design;
-using Solvonex.Internal;
 using Solvonex.Types;
 
 namespace Solvonex.Classes
@@ -283,7 +282,7 @@ namespace Solvonex.Classes
 
         p.Graphics.FillPolygon(p.Brush(Color), p4);
       }
-      else if (Style == PointerStyleGaugeAngular.LineArrow)
+      else if (Style == PointerStyleGaugeAngular.ArrowLine)
       {
         Point[] p3 = new Point[3];
         p.Graphics.DrawLine(p.Pen(Color), display.CenterPoint, display.GetScalePoint(z, (Single)(display.Radius - Margin)));

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using Solvonex.Design;
-using Solvonex.Internal;
 using Solvonex.Classes;
 
 namespace Solvonex.Classes

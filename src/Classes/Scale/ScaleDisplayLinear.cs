@@ -62,7 +62,7 @@ namespace Solvonex.Classes
 
 		private bool ShouldSerializeTextRotation() { return PropertyShouldSerialize("TextRotation"); }
 		private void ResetTextRotation() { PropertyReset("TextRotation"); }
-		[Description("Turn of the labels."), RefreshProperties(RefreshProperties.All)]
+		[Description("Turn of the labels (all TextRotation values draw them upright)."), RefreshProperties(RefreshProperties.All)]
 		public TextRotation TextRotation { get { return m_TextRotation; } set { PropertyUpdateDefault("TextRotation", value); if (m_TextRotation != value) { m_TextRotation = value; DoPropertyChange(this, "TextRotation"); } } }
 
 		private bool ShouldSerializeTextAlignment() { return PropertyShouldSerialize("TextAlignment"); }
@@ -107,19 +107,9 @@ namespace Solvonex.Classes
 		protected override double RangeMax { get { return ScaleRange.Max; } }
 		protected override float PixelsAlong { get { return Math.Abs(m_PixelsBottom - m_PixelsTop); } }
 
-		private bool TextTurned
-		{
-			get { return TextAngle != 0; }
-		}
-
-		private float TextAngle
-		{
-			get { return 0; }
-		}
-
 		protected override float TextExtent(SizeF size)
 		{
-			return TextTurned ? size.Width : size.Height;
+			return size.Height;
 		}
 
 		/// <summary>
@@ -169,7 +159,7 @@ namespace Solvonex.Classes
 			{
 				if (item.Text != null)
 				{
-					column = Math.Max(column, TextTurned ? item.TextSize.Height : item.TextSize.Width);
+					column = Math.Max(column, item.TextSize.Width);
 					margin = Math.Max(margin, ((ScaleTickLabel)item.Tick).TextMargin);
 				}
 			}
@@ -182,15 +172,14 @@ namespace Solvonex.Classes
 				{
 					continue;
 				}
-				float across = TextTurned ? item.TextSize.Height : item.TextSize.Width;
-				float along = TextTurned ? item.TextSize.Width : item.TextSize.Height;
+				float across = item.TextSize.Width;
+				float along = item.TextSize.Height;
 				float offset = TextAlignment == StringAlignment.Near ? across / 2 : (TextAlignment == StringAlignment.Far ? column - across / 2 : column / 2);
 				float y = ValueToPixels(item.Value);
 				if (m_ClipBottom - m_ClipTop >= along)
 				{
 					y = Math.Max(m_ClipTop + along / 2, Math.Min(m_ClipBottom - along / 2, y));
 				}
-				item.TextAngle = TextAngle;
 				item.TextCenter = new PointF(start + Side * offset, y);
 			}
 		}

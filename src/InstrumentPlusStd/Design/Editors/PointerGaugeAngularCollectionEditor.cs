@@ -6,7 +6,6 @@ using Solvonex.Classes;
 using Solvonex.Types;
 using Solvonex.Design;
 using Solvonex.Design.Components;
-using Solvonex.Instrumentation.Plus;
 using Solvonex.Special;
 
 namespace Solvonex.Design

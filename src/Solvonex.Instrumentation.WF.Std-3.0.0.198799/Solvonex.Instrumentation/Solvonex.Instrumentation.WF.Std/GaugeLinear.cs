@@ -442,7 +442,7 @@ namespace Solvonex.Instrumentation.Standard
             {
                 if (pGauge.Style != PointerStyleGauge.TLine)
                 {
-                    pGauge.Draw(p, ScaleDisplay);
+                    ((IPointerGaugeLinear)pGauge).Draw(p, ScaleDisplay);
                 }
             }
 
@@ -454,7 +454,7 @@ namespace Solvonex.Instrumentation.Standard
             {
                 if (pGauge.Style == PointerStyleGauge.TLine)
                 {
-                    pGauge.Draw(p, ScaleDisplay);
+                    ((IPointerGaugeLinear)pGauge).Draw(p, ScaleDisplay);
                 }
             }
 		}

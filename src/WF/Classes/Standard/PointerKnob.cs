@@ -161,7 +161,7 @@ namespace Solvonex.Classes
         p.Graphics.FillEllipse(p.Brush(Color), rect);
       }
 
-      if (Style == PointerStyleKnob.Dot3D)
+      if (Style == PointerStyleKnob.DotSunken)
       {
         point = Math2.ToRotatedPoint(angle, radiusEdge - Margin - Size, centerPoint);
 

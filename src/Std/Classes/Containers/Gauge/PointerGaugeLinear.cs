@@ -304,7 +304,7 @@ namespace Solvonex.Classes
 				{
 					y = length - Margin - 1;
 					p.DrawRectangle = new RectangleF (edge - y, pos - Size / 2f, 2 * Size, Size);
-					points = Shapes.GetPointerPoints (p, Solvonex.Types.Direction.North);
+					points = Shapes.GetPointerPoints (p, Solvonex.Types.Direction.DownLeft);
 					p.Graphics.FillPolygon (p.Brush(Color), points);
 				}
 			}
@@ -321,7 +321,7 @@ namespace Solvonex.Classes
 				{
 					y = length - Margin - 1;
 					p.DrawRectangle = new RectangleF (edge - y, pos - Size / 2f, Size, Size);
-					points = Shapes.GetTrianglePoints (p, Solvonex.Types.Direction.North);
+					points = Shapes.GetTrianglePoints (p, Solvonex.Types.Direction.DownLeft);
 					p.Graphics.FillPolygon (p.Brush(Color), points);
 				}
 				p.Graphics.FillPolygon (p.Brush(Color), points);

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using WFDesign;
 
 using Solvonex;
 using Solvonex.Classes;

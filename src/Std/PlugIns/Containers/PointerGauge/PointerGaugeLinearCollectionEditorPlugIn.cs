@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Solvonex.Design;
 using Solvonex.Classes;
 using Solvonex.Types;
-using WFDesign;
 
 namespace Solvonex.Design
 {

@@ -1,4 +1,3 @@
-using WFDesign;
 using Solvonex.Design;
 using Solvonex.Classes;
 
