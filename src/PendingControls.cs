@@ -2,10 +2,6 @@
 // meanwhile. Each line goes when its control comes into the build; the file goes when the last one does.
 namespace Solvonex.Instrumentation.Standard
 {
-	internal class DisplayDouble { }
-
-	internal class DisplayInteger { }
-
 	internal class EditDouble { }
 
 	internal class EditInteger { }
@@ -15,8 +11,6 @@ namespace Solvonex.Instrumentation.Standard
 	internal class GaugeLinear { }
 
 	internal class Knob { }
-
-	internal class Led { }
 
 	internal class LedBar { }
 
@@ -35,8 +29,6 @@ namespace Solvonex.Instrumentation.Standard
 	internal class SevenSegmentInteger { }
 
 	internal class Slider { }
-
-	internal class SwitchLed { }
 
 	internal class SwitchPanel { }
 

@@ -88,6 +88,108 @@ namespace Solvonex.Tests
 			}
 		}
 
+		// True when both controls draw the same pixels inside their borders, matched at their centres
+		private static bool SameInside(ControlBase a, ControlBase b)
+		{
+			using (Bitmap x = TestUi.Paint(a))
+			using (Bitmap y = TestUi.Paint(b))
+			{
+				Rectangle r = a.InnerRectangle, q = b.InnerRectangle;
+				int w = Math.Min(r.Width, q.Width), h = Math.Min(r.Height, q.Height);
+				int dx = r.Left + (r.Width - w) / 2, dy = r.Top + (r.Height - h) / 2;
+				int ex = q.Left + (q.Width - w) / 2, ey = q.Top + (q.Height - h) / 2;
+				for (int i = 0; i < w; i++)
+					for (int j = 0; j < h; j++)
+						if (x.GetPixel(dx + i, dy + j) != y.GetPixel(ex + i, ey + j)) return false;
+			}
+			return true;
+		}
+
+		private static DisplayString Showing(string text)
+		{
+			using (TestLicense.For(typeof(DisplayString)))
+			{
+				DisplayString display = new DisplayString();
+				display.Value.AsString = text;
+				return display;
+			}
+		}
+
+		[Fact]
+		public void LedDrawsItsActiveAndInactiveColourInItsShapeAndRaisesValueChanged()
+		{
+			using (TestLicense.For(typeof(Led)))
+			{
+				Led led = new Led();
+				int changed = 0;
+				led.ValueChanged += delegate(object s, ValueBooleanEventArgs e) { changed++; };
+				led.Value.AsBoolean = true;
+				Assert.Equal(1, changed);
+				using (Bitmap b = TestUi.Paint(led))
+				{
+					Assert.Equal(Color.Lime.ToArgb(), b.GetPixel(16, 16).ToArgb());
+					Assert.Equal(Color.Lime.ToArgb(), b.GetPixel(21, 21).ToArgb());
+					Assert.NotEqual(Color.Lime.ToArgb(), b.GetPixel(6, 6).ToArgb());
+				}
+				led.Value.AsBoolean = false;
+				Assert.Equal(2, changed);
+				using (Bitmap b = TestUi.Paint(led))
+					Assert.Equal(PaintArgs.ToOffColor(Color.Lime).ToArgb(), b.GetPixel(16, 16).ToArgb());
+			}
+		}
+
+		[Fact]
+		public void SwitchLedTogglesOnAClickAndOnSpaceRaisingBothEventsAndItsLampFollows()
+		{
+			using (TestLicense.For(typeof(SwitchLed)))
+			{
+				SwitchLed sw = new SwitchLed();
+				int before = 0, changed = 0;
+				sw.ValueBeforeChange += delegate(object s, ValueBooleanEventArgs e) { before++; };
+				sw.ValueChanged += delegate(object s, ValueBooleanEventArgs e) { changed++; };
+				Func<Color> lamp = () => { using (Bitmap b = TestUi.Paint(sw)) return b.GetPixel(sw.Width / 2, sw.Height - 12); };
+
+				Assert.Equal(PaintArgs.ToOffColor(Color.Lime).ToArgb(), lamp().ToArgb());
+				TestUi.Click(sw, 20, 20);
+				Assert.True(sw.Value.AsBoolean);
+				Assert.Equal(Color.Lime.ToArgb(), lamp().ToArgb());
+				TestUi.Key(sw, Keys.Space);
+				Assert.False(sw.Value.AsBoolean);
+				Assert.Equal(2, before);
+				Assert.Equal(2, changed);
+			}
+		}
+
+		[Fact]
+		public void DisplayDoubleShowsItsValueWithPrecisionAndUnitsAndFollowsANewValue()
+		{
+			using (TestLicense.For(typeof(DisplayDouble)))
+			{
+				DisplayDouble display = new DisplayDouble();
+				display.TextFormatting.Precision = 2;
+				display.TextFormatting.UnitsText = " V";
+				display.Value.AsDouble = -3.14159;
+				Assert.True(SameInside(display, Showing("-3.14 V")));
+				display.Value.AsDouble = 12;
+				Assert.True(SameInside(display, Showing("12.00 V")));
+			}
+		}
+
+		[Fact]
+		public void DisplayIntegerShowsItsValueInItsStyleWithLeadingZerosAndFollowsANewValue()
+		{
+			using (TestLicense.For(typeof(DisplayInteger)))
+			{
+				DisplayInteger display = new DisplayInteger();
+				display.Value.AsLong = -42;
+				Assert.True(SameInside(display, Showing("-42")));
+				display.TextFormatting.Style = TextFormatIntegerStyle.Hexidecimal;
+				display.TextFormatting.FixedLength = 4;
+				display.Value.AsLong = 255;
+				Assert.True(SameInside(display, Showing("00FF")));
+			}
+		}
+
 		[Fact]
 		public void DisplayStringShowsItsValueFollowsANewValueAndAutoSizesToItsFont()
 		{
@@ -124,3 +226,4 @@ namespace Solvonex.Tests
 		}
 	}
 }
+

@@ -4,9 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using Solvonex.Classes;
 using Solvonex.Types;
-using Solvonex.Icons;
-using Solvonex.Gdi;
-using Solvonex.Resources;
 using Solvonex.Instrumentation.Standard;
 using Solvonex.Special;
 

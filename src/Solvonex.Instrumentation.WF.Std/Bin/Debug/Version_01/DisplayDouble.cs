@@ -7,7 +7,6 @@ using System.Drawing.Design;
 using Solvonex.Classes;
 using Solvonex.Delegates;
 using Solvonex.Design;
-using Solvonex.Paths;
 
 namespace Solvonex.Instrumentation.Standard {
 	[
