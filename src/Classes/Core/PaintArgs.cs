@@ -125,6 +125,21 @@ namespace Solvonex.Classes
 			return pen;
 		}
 
+		/// <summary>
+		/// A cached pen of the colour and width
+		/// </summary>
+		public Pen Pen(Color color, float width)
+		{
+			string key = color.ToArgb().ToString() + "/" + width.ToString();
+			Pen pen = (Pen)m_Pens[key];
+			if (pen == null)
+			{
+				pen = new Pen(color, width);
+				m_Pens[key] = pen;
+			}
+			return pen;
+		}
+
 		public SolidBrush Brush(Color color)
 		{
 			SolidBrush brush = (SolidBrush)m_Brushes[color];
