@@ -4,6 +4,7 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
 using Solvonex.Instrumentation.Standard;
+using Standard = Solvonex.Instrumentation.Standard;
 
 namespace Solvonex.Instrumentation.Example
 {
@@ -21,6 +22,16 @@ namespace Solvonex.Instrumentation.Example
 		{
 			() => new Odometer(),
 			() => new ModeComboBox(),
+			() => new Standard.Label(),
+			() => new Led(),
+			() => new SwitchLed(),
+			() => new DisplayDouble(),
+			() => new DisplayInteger(),
+			() => new DisplayString(),
+			() => new EditString(),
+			() => new Knob(),
+			() => new GaugeAngular(),
+			() => new GaugeLinear(),
 		};
 
 		[STAThread]
@@ -45,7 +56,7 @@ namespace Solvonex.Instrumentation.Example
 		{
 			Form form = new Form();
 			form.Text = "Solvonex Instrumentation Example";
-			form.ClientSize = new Size(800, 500);
+			form.ClientSize = new Size(1000, 600);
 			PropertyGrid grid = new PropertyGrid();
 			grid.Dock = DockStyle.Right;
 			grid.Width = 320;
