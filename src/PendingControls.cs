@@ -28,8 +28,6 @@ namespace Solvonex.Instrumentation.Standard
 
 	internal class SevenSegmentInteger { }
 
-	internal class Slider { }
-
 	internal class SwitchLed { }
 
 	internal class SwitchPanel { }

@@ -140,6 +140,40 @@ namespace Solvonex.Tests
 		}
 
 		[Fact]
+		public void SliderMovesByClickDragKeysAndWheelWithinItsRangeAndItsPointerFollows()
+		{
+			using (TestLicense.For(typeof(Slider)))
+			{
+				Slider slider = new Slider();
+				slider.Pointer.Color = Color.Blue;
+				TestUi.Paint(slider);
+				ScaleDisplayLinear display = slider.ScaleDisplay;
+				int x = slider.Width - 5;
+
+				TestUi.MouseDown(slider, x, (int)display.ValueToPixels(70));
+				Assert.Equal(70, slider.Value.AsDouble, 0);
+				TestUi.MouseMove(slider, x, -50);
+				TestUi.MouseUp(slider, x, -50);
+				Assert.Equal(100, slider.Value.AsDouble);
+
+				TestUi.Key(slider, Keys.Home);
+				TestUi.Key(slider, Keys.PageUp);
+				TestUi.Key(slider, Keys.Down);
+				TestUi.Wheel(slider, 120);
+				TestUi.Wheel(slider, 120);
+				Assert.Equal(11, slider.Value.AsDouble, 6);
+				TestUi.Key(slider, Keys.End);
+				TestUi.Key(slider, Keys.PageUp);
+				Assert.Equal(100, slider.Value.AsDouble);
+
+				slider.Value.AsDouble = 25;
+				PointF pointer = Centroid(TestUi.Paint(slider), Blue);
+				Assert.InRange(pointer.Y, display.ValueToPixels(25) - 2, display.ValueToPixels(25) + 2);
+				Assert.True(pointer.X > slider.Width - slider.Pointer.Width);
+			}
+		}
+
+		[Fact]
 		public void GaugeLinearEditorWritesItsScaleRangeTabBackOnOkOnly()
 		{
 			using (TestLicense.For(typeof(GaugeLinear)))

@@ -240,12 +240,14 @@ namespace Solvonex.Classes
       if (TrackStyle == PointerTrackStyle.RaisedTrack)
       {
         p.Left = p.CenterX - 2;
+        p.Width = 4;
         m_Bevel.Style = BevelStyle.Raised;
         ((IBevel)m_Bevel).Draw(p, p.Color, Orientation.Vertical);
       }
       else if (TrackStyle == PointerTrackStyle.RecessedTrack )
       {
         p.Left = p.CenterX - 2;
+        p.Width = 4;
         m_Bevel.Style = BevelStyle.Lowered;
         ((IBevel)m_Bevel).Draw(p, p.Color, Orientation.Vertical);
       }
@@ -261,7 +263,7 @@ namespace Solvonex.Classes
       // Draw Pointer
       p.DrawRectangle = r;
       p.DrawRectangle = p.DrawRectangleInt;
-      if (Style == PointerStyleSlider.LightBar)
+      if (Style == PointerStyleSlider.Bar)
       {
         p.Width = Width;
         p.Top = (int)(posPixels - Height / 2f);

@@ -434,7 +434,7 @@ namespace Solvonex.Instrumentation.Standard
             float pixelsOfScale;
             System.Drawing.RectangleF r;
             double v = I_Display.ValueClamped(Value.AsDouble);
-            if ((ScaleDisplay.Direction == Solvonex.Types.SideDirection.Right))
+            if ((ScaleDisplay.Direction == Solvonex.Types.SideDirection.Left))
             {
                 r = new System.Drawing.RectangleF(0, p.Top, Pointer.Width, p.Height);
                 pixelsOfScale = r.Right;
