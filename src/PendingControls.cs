@@ -13,18 +13,6 @@ namespace Solvonex.Instrumentation.Standard
 
 	internal class LedSpiral { }
 
-	internal class SevenSegmentAnalog { }
-
-	internal class SevenSegmentBinary { }
-
-	internal class SevenSegmentCharacter { }
-
-	internal class SevenSegmentClock { }
-
-	internal class SevenSegmentHexadecimal { }
-
-	internal class SevenSegmentInteger { }
-
 	internal class Slider { }
 
 

@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
+using System.Windows.Forms;
 using Solvonex.Classes;
+using Solvonex.Design;
+using Solvonex.Instrumentation.Standard;
 using Solvonex.Types;
 using Xunit;
 
@@ -70,7 +73,138 @@ namespace Solvonex.Tests
 			return s.ToString();
 		}
 
+		private static string Shown(Control c) { return Shown(TestUi.Paint(c)); }
+
 		#endregion
+
+		[Fact]
+		public void IntegerShowsItsDigitsWithLeadingStyleSignAndOverRange()
+		{
+			using (TestLicense.For(typeof(SevenSegmentInteger)))
+			{
+				SevenSegmentInteger d = new SevenSegmentInteger();
+				d.Value.AsLong = 42;
+				Assert.Equal(" 00042", Shown(d));
+				d.DigitLeadingStyle = LeadingStyle.Spaces;
+				d.Value.AsLong = -42;
+				Assert.Equal("-   42", Shown(d));
+				d.ShowSign = false;
+				d.DigitCount = 3;
+				Assert.Equal(" 42", Shown(d));
+				d.Value.AsLong = 1234;
+				Assert.Equal(">>>", Shown(d));
+			}
+		}
+
+		[Fact]
+		public void HexadecimalShowsItsValueInBaseSixteen()
+		{
+			using (TestLicense.For(typeof(SevenSegmentHexadecimal)))
+			{
+				SevenSegmentHexadecimal d = new SevenSegmentHexadecimal();
+				d.Value.AsLong = 0xBCDE;
+				Assert.Equal("  bCdE", Shown(d));
+				d.DigitLeadingStyle = LeadingStyle.Zeros;
+				d.Value.AsLong = 0xAF;
+				Assert.Equal("0000AF", Shown(d));
+				d.Value.AsLong = -0xAF;
+				Assert.Equal("-000AF", Shown(d));
+			}
+		}
+
+		[Fact]
+		public void BinaryShowsItsValueInBaseTwo()
+		{
+			using (TestLicense.For(typeof(SevenSegmentBinary)))
+			{
+				SevenSegmentBinary d = new SevenSegmentBinary();
+				d.Value.AsLong = 5;
+				Assert.Equal("   101", Shown(d));
+				d.Value.AsLong = -5;
+				Assert.Equal("  -101", Shown(d));
+				d.Value.AsLong = 5;
+				d.DigitLeadingStyle = LeadingStyle.Zeros;
+				d.DigitCount = 4;
+				Assert.Equal("0101", Shown(d));
+				d.Value.AsLong = 16;
+				Assert.Equal(">>>>", Shown(d));
+			}
+		}
+
+		[Fact]
+		public void AnalogShowsADoubleWithItsPrecisionAndDecimalPoint()
+		{
+			using (TestLicense.For(typeof(SevenSegmentAnalog)))
+			{
+				SevenSegmentAnalog d = new SevenSegmentAnalog();
+				d.Segment.Size = 3;
+				d.DigitSpacing = 8;
+				d.Value.AsDouble = -3.14159;
+				d.Precision = 2;
+				Assert.Equal("-  3.14", Shown(d));
+				d.Value.AsDouble = 7.5;
+				d.Precision = 1;
+				d.DigitLeadingStyle = LeadingStyle.Zeros;
+				Assert.Equal(" 0007.5", Shown(d));
+			}
+		}
+
+		[Fact]
+		public void CharacterShowsTheCharacterSetWithItsOffSegments()
+		{
+			using (TestLicense.For(typeof(SevenSegmentCharacter)))
+			{
+				SevenSegmentCharacter d = new SevenSegmentCharacter();
+				d.Segment.Size = 3;
+				d.Value = Segment7Character.LetterF;
+				Bitmap b = TestUi.Paint(d);
+				Assert.Equal("F", Shown(b));
+				Assert.True(Any(b, 0, b.Width, 0, b.Height, Off));
+
+				d.Segment.ShowOffSegments = false;
+				Assert.False(Any(TestUi.Paint(d), 0, d.Width, 0, d.Height, Off));
+			}
+		}
+
+		[Fact]
+		public void ClockShowsTheTimeIn12Or24HoursWithTheBlocksSet()
+		{
+			using (TestLicense.For(typeof(SevenSegmentClock)))
+			{
+				SevenSegmentClock d = new SevenSegmentClock();
+				d.DigitSpacing = 4;
+				d.Value.AsDateTime = new DateTime(2024, 5, 6, 15, 7, 9, 250);
+				Assert.Equal("03:07:09", Shown(d));
+				d.HourStyle = ClockHourStyle.Hours24;
+				Assert.Equal("15:07:09", Shown(d));
+				d.ShowSeconds = false;
+				Assert.Equal("15:07", Shown(d));
+				d.ShowHours = false;
+				d.ShowSeconds = true;
+				d.ShowMilliseconds = true;
+				Assert.Equal("07:09.250", Shown(d));
+				d.ShowHours = true;
+				d.HourStyle = ClockHourStyle.Hours12;
+				d.Value.AsDateTime = new DateTime(2024, 5, 6, 0, 30, 0);
+				Assert.Equal("12:30:00.000", Shown(d));
+			}
+		}
+
+		[Fact]
+		public void SegmentEditorOkWritesBackAndCancelChangesNothing()
+		{
+			using (TestLicense.For(typeof(SevenSegmentInteger)))
+			{
+				SevenSegmentInteger d = new SevenSegmentInteger();
+				SevenSegmentIntegerUITypeEditor editor = new SevenSegmentIntegerUITypeEditor();
+
+				TestUi.Edit(editor, d, f => TestUi.Find<NumericUpDown>(f, "SeparationNumericUpDown").Value = 3, false);
+				Assert.Equal(1, d.Segment.Separation);
+
+				TestUi.Edit(editor, d, f => TestUi.Find<NumericUpDown>(f, "SeparationNumericUpDown").Value = 3, true);
+				Assert.Equal(3, d.Segment.Separation);
+			}
+		}
 
 		[Fact]
 		public void EachCharacterLightsItsSegments()

@@ -4,7 +4,6 @@ using System.Collections;              // ArrayList
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Solvonex.Common;
 using Solvonex.Classes;
 using Solvonex.Delegates;
 using Solvonex.Types;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
 using Solvonex.Instrumentation.Standard;
-using Solvonex.Common;
 using Solvonex.Classes;
 using Solvonex.Special;
 using Solvonex.Delegates;
