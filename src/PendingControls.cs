@@ -2,33 +2,23 @@
 // meanwhile. Each line goes when its control comes into the build; the file goes when the last one does.
 namespace Solvonex.Instrumentation.Standard
 {
-	internal class DisplayDouble { }
 
-	internal class DisplayInteger { }
 
 	internal class EditDouble { }
 
 	internal class EditInteger { }
 
-	internal class Led { }
 
 	internal class LedBar { }
 
 	internal class LedSpiral { }
 
-	internal class SevenSegmentAnalog { }
 
-	internal class SevenSegmentBinary { }
 
-	internal class SevenSegmentCharacter { }
 
-	internal class SevenSegmentClock { }
 
-	internal class SevenSegmentHexadecimal { }
 
-	internal class SevenSegmentInteger { }
 
-	internal class SwitchLed { }
 
 	internal class SwitchPanel { }
 
