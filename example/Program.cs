@@ -27,6 +27,10 @@ namespace Solvonex.Instrumentation.Example
 			() => new SevenSegmentClock(),
 			() => new SevenSegmentHexadecimal(),
 			() => new SevenSegmentInteger(),
+			() => new Knob(),
+			() => new GaugeAngular(),
+			() => new GaugeLinear(),
+			() => new Slider(),
 		};
 
 		[STAThread]
