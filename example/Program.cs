@@ -21,6 +21,12 @@ namespace Solvonex.Instrumentation.Example
 		{
 			() => new Odometer(),
 			() => new ModeComboBox(),
+			() => new Led(),
+			() => new SwitchLed(),
+			() => new Standard.Label(),
+			() => new DisplayDouble(),
+			() => new DisplayInteger(),
+			() => new DisplayString(),
 			() => new SevenSegmentAnalog(),
 			() => new SevenSegmentBinary(),
 			() => new SevenSegmentCharacter(),
