@@ -5,8 +5,6 @@ using System.Windows.Forms;
 
 using Solvonex.Delegates;
 using Solvonex.Types;
-using Solvonex.Events;
-using Solvonex.Grid;
 using Solvonex.Classes;
 using Solvonex.Design;
 

@@ -20,7 +20,7 @@ namespace Solvonex.Instrumentation.Standard
     [Editor(typeof (Solvonex.Design.SwitchPanelUITypeEditor), typeof (UITypeEditor))]
     [Description("SwitchPanel")]
     [LicenseProvider(typeof(SolvonexLicenseProviderStd))]
-    public class SwitchPanel : ControlBase
+    public partial class SwitchPanel : ControlBase
     {
         #region Member Variables
 
