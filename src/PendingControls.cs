@@ -2,21 +2,12 @@
 // meanwhile. Each line goes when its control comes into the build; the file goes when the last one does.
 namespace Solvonex.Instrumentation.Standard
 {
-	internal class DisplayDouble { }
 
-	internal class DisplayInteger { }
 
 	internal class EditDouble { }
 
 	internal class EditInteger { }
 
-	internal class GaugeAngular { }
-
-	internal class GaugeLinear { }
-
-	internal class Knob { }
-
-	internal class Led { }
 
 	internal class LedBar { }
 
@@ -36,7 +27,6 @@ namespace Solvonex.Instrumentation.Standard
 
 	internal class Slider { }
 
-	internal class SwitchLed { }
 
 	internal class SwitchPanel { }
 
