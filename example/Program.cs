@@ -21,6 +21,9 @@ namespace Solvonex.Instrumentation.Example
 		{
 			() => new Odometer(),
 			() => new ModeComboBox(),
+			() => new SwitchRotary(),
+			() => new SwitchToggle(),
+			() => new SwitchPanel(),
 		};
 
 		[STAThread]

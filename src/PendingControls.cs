@@ -28,13 +28,7 @@ namespace Solvonex.Instrumentation.Standard
 	internal class Slider { }
 
 
-	internal class SwitchPanel { }
-
-	internal class SwitchRotary { }
-
 	internal class SwitchSlider { }
-
-	internal class SwitchToggle { }
 
 	internal class Thermometer { }
 
