@@ -21,6 +21,12 @@ namespace Solvonex.Instrumentation.Example
 		{
 			() => new Odometer(),
 			() => new ModeComboBox(),
+			() => new SevenSegmentAnalog(),
+			() => new SevenSegmentBinary(),
+			() => new SevenSegmentCharacter(),
+			() => new SevenSegmentClock(),
+			() => new SevenSegmentHexadecimal(),
+			() => new SevenSegmentInteger(),
 			() => new Led(),
 			() => new SwitchLed(),
 			() => new Standard.Label(),
