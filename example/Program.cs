@@ -33,6 +33,15 @@ namespace Solvonex.Instrumentation.Example
 			() => new SevenSegmentClock(),
 			() => new SevenSegmentHexadecimal(),
 			() => new SevenSegmentInteger(),
+			() => new Led(),
+			() => new SwitchLed(),
+			() => new Standard.Label(),
+			() => new DisplayDouble(),
+			() => new DisplayInteger(),
+			() => new DisplayString(),
+			() => new SwitchRotary(),
+			() => new SwitchToggle(),
+			() => new SwitchPanel(),
 		};
 
 		[STAThread]
