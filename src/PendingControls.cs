@@ -20,13 +20,7 @@ namespace Solvonex.Instrumentation.Standard
 
 
 
-	internal class SwitchPanel { }
-
-	internal class SwitchRotary { }
-
 	internal class SwitchSlider { }
-
-	internal class SwitchToggle { }
 
 	internal class Thermometer { }
 
