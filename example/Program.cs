@@ -32,6 +32,16 @@ namespace Solvonex.Instrumentation.Example
 			() => new Knob(),
 			() => new GaugeAngular(),
 			() => new GaugeLinear(),
+			() => new SevenSegmentAnalog(),
+			() => new SevenSegmentBinary(),
+			() => new SevenSegmentCharacter(),
+			() => new SevenSegmentClock(),
+			() => new SevenSegmentHexadecimal(),
+			() => new SevenSegmentInteger(),
+			() => new SwitchRotary(),
+			() => new SwitchToggle(),
+			() => new SwitchPanel(),
+			() => new Slider(),
 		};
 
 		[STAThread]

@@ -13,28 +13,14 @@ namespace Solvonex.Instrumentation.Standard
 
 	internal class LedSpiral { }
 
-	internal class SevenSegmentAnalog { }
-
-	internal class SevenSegmentBinary { }
-
-	internal class SevenSegmentCharacter { }
-
-	internal class SevenSegmentClock { }
-
-	internal class SevenSegmentHexadecimal { }
-
-	internal class SevenSegmentInteger { }
-
-	internal class Slider { }
 
 
-	internal class SwitchPanel { }
 
-	internal class SwitchRotary { }
+
+
+
 
 	internal class SwitchSlider { }
-
-	internal class SwitchToggle { }
 
 	internal class Thermometer { }
 
