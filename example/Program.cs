@@ -4,7 +4,6 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
 using Solvonex.Instrumentation.Standard;
-using Standard = Solvonex.Instrumentation.Standard;
 
 namespace Solvonex.Instrumentation.Example
 {
