@@ -65,13 +65,12 @@ namespace Solvonex.Instrumentation.Example
 		{
 			Form form = new Form();
 			form.Text = "Solvonex Instrumentation Example";
-			form.ClientSize = new Size(1000, 600);
+			form.ClientSize = new Size(1100, 720);
 			PropertyGrid grid = new PropertyGrid();
 			grid.Dock = DockStyle.Right;
 			grid.Width = 320;
 			FlowLayoutPanel panel = new FlowLayoutPanel();
 			panel.Dock = DockStyle.Fill;
-			panel.AutoScroll = true;
 			foreach (Func<Control> create in Create)
 			{
 				Control control = create();
