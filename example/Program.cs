@@ -40,6 +40,7 @@ namespace Solvonex.Instrumentation.Example
 			() => new DisplayInteger(),
 			() => new DisplayString(),
 			() => new SwitchRotary(),
+			() => new SwitchSlider(),
 			() => new SwitchToggle(),
 			() => new SwitchPanel(),
 			() => new Knob(),

@@ -20,8 +20,6 @@ namespace Solvonex.Instrumentation.Standard
 
 
 
-	internal class SwitchSlider { }
-
 	internal class Thermometer { }
 
 }

@@ -81,6 +81,35 @@ namespace Solvonex.Tests
 		}
 
 		[Fact]
+		public void SwitchSliderGoesToTheNearestPositionAlongItsTrack()
+		{
+			using (TestLicense.For(typeof(SwitchSlider)))
+			{
+				SwitchSlider s = new SwitchSlider();
+				s.ScaleDisplay.TextActiveForeColor = Color.Red;
+				int changed = 0;
+				s.ValueChanged += delegate { changed++; };
+				TestUi.Paint(s);
+
+				TestUi.Click(s, 10, s.Height / 2 + 3);
+				Assert.Equal(1, s.Value.AsInteger);
+				Assert.True(Shows(TestUi.Paint(s), Color.Red, new RectangleF(s.Width / 2, s.Height / 2 - 8, s.Width / 2, 16)));
+
+				s.UIControl.MouseControlStyle = MouseControlStyleSwitchSlider.DragToDestination;
+				TestUi.MouseDown(s, 10, s.Height / 2);
+				TestUi.MouseMove(s, 10, 0);
+				TestUi.MouseUp(s, 10, 0);
+				Assert.Equal(2, s.Value.AsInteger);
+
+				TestUi.Key(s, Keys.PageDown);
+				Assert.Equal(0, s.Value.AsInteger);
+				TestUi.Wheel(s, 120);
+				Assert.Equal(1, s.Value.AsInteger);
+				Assert.Equal(4, changed);
+			}
+		}
+
+		[Fact]
 		public void SwitchToggleTogglesByClickAndSpaceAndItsLeverFollows()
 		{
 			using (TestLicense.For(typeof(SwitchToggle)))
@@ -176,6 +205,17 @@ namespace Solvonex.Tests
 				TestUi.Key(s, Keys.PageUp);
 				TestUi.Wheel(s, 120);
 				Assert.Equal(2, s.Value.AsInteger);
+			}
+			using (TestLicense.For(typeof(SwitchSlider)))
+			{
+				SwitchSlider s = new SwitchSlider();
+				TestUi.Paint(s);
+				TestUi.Click(s, 10, -20);
+				Assert.Equal(2, s.Value.AsInteger);
+				TestUi.Click(s, 10, s.Height + 20);
+				Assert.Equal(0, s.Value.AsInteger);
+				TestUi.Key(s, Keys.Down);
+				Assert.Equal(0, s.Value.AsInteger);
 			}
 			using (TestLicense.For(typeof(SwitchPanel)))
 			{

@@ -140,7 +140,7 @@ public class SwitchSlider : ControlBase
 
 	protected override System.Drawing.Size CalculateAutoSize(int innerWidth, int innerHeight)
 		{
-		SizeF PointerSize = Pointer.RequiredSize;
+		SizeF PointerSize = ((IPointerSlider)Pointer).RequiredSize;
 		int Width;
 		if(ScaleDisplay.Visible)
 			{
@@ -474,7 +474,7 @@ public class SwitchSlider : ControlBase
 			Y = (m_ScaleTop + m_ScaleBottom) / 2;
 		else
 			Y = m_ScaleBottom - Index * m_ScaleHeight / (Items.Count - 1);
-		Pointer.Draw(p, PointerRect, Y, IsMouseDown, ScaleDisplay.Direction);
+		((IPointerSlider)Pointer).Draw(p, PointerRect, Y, IsMouseDown, ScaleDisplay.Direction);
 
 		StringFormat SF;
 		SF = StringFormat.GenericTypographic;
