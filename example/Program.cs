@@ -38,6 +38,7 @@ namespace Solvonex.Instrumentation.Example
 			() => new SevenSegmentHexadecimal(),
 			() => new SevenSegmentInteger(),
 			() => new SwitchRotary(),
+			() => new SwitchSlider(),
 			() => new SwitchToggle(),
 			() => new SwitchPanel(),
 			() => new Slider(),
