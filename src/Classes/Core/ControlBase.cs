@@ -492,7 +492,9 @@ namespace Solvonex.Classes
 					e.Graphics.RotateTransform(angle);
 					e.Graphics.TranslateTransform(-cx, -cy);
 				}
-				using (PaintArgs p = new PaintArgs(e.Graphics, InnerRectangle, BackColor))
+				Rectangle inner = InnerRectangle;
+				e.Graphics.TranslateTransform(inner.X, inner.Y);
+				using (PaintArgs p = new PaintArgs(e.Graphics, new Rectangle(Point.Empty, inner.Size), BackColor))
 				{
 					p.RotationAngle = angle;
 					DoPaint(p);
@@ -505,7 +507,7 @@ namespace Solvonex.Classes
 		}
 
 		/// <summary>
-		/// Draws the control into the inner rectangle of the arguments
+		/// Draws the control into the rectangle of the arguments: the inner rectangle, moved so that it begins at (0, 0)
 		/// </summary>
 		protected virtual void DoPaint(PaintArgs p)
 		{

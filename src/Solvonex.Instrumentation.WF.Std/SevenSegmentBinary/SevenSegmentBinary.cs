@@ -312,7 +312,7 @@ public class SevenSegmentBinary : Classes.SevenSegmentBase
         num = (((int)p.Width - ((DigitCount) * (digitWidth + DigitSpacing))) + DigitSpacing) / 2;
         p.Color = Segment.ColorOn;
         p.Width = digitWidth;
-        p.Left += num;
+        p.Left = num;
         for (int x = 0; x < DigitCount; x++)
         {
             if (tooBig)

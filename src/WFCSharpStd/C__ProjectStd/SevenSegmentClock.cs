@@ -273,7 +273,7 @@ namespace Solvonex.Instrumentation.Standard {
 
             p.Color = Segment.ColorOn;
             // Adjust for space for adjacent chars
-            p.Left += initx;
+            p.Left = initx;
             if (ShowHours) {
                 DrawBlock(p, ref NeedsColon, tvalue, 2, false);
             }

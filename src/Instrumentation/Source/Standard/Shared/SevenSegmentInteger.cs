@@ -349,7 +349,7 @@ namespace Solvonex.Instrumentation.Standard
 
             s = Classes.TextFormatInteger.ToString(Math.Abs(Value.AsLong), TextFormatIntegerStyle.Decimal, DigitCount, DigitLeadingStyle);
             p.Color = Segment.ColorOn;
-            p.Left += left;
+            p.Left = left;
             p.Width = width;
             if (ShowSign)
             {

@@ -354,7 +354,7 @@ namespace Solvonex.Instrumentation.Standard
 
 			p.Color = Segment.ColorOn;
 			p.Width = digitWidth;
-			p.Left += leftOffset;
+			p.Left = leftOffset;
 			if( ShowSign )
 			{
 				if( Value.AsDouble < 0.0d )

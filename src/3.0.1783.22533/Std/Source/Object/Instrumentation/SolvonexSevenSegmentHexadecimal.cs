@@ -291,7 +291,7 @@ namespace Solvonex.Instrumentation.Standard
       leftOffset = ((Int32)p.Width - (this.DigitCount * (segmentWidth + base.DigitSpacing)) + base.DigitSpacing) / 2;
       String s = TextFormatInteger.ToString(this.Value.AsLong, TextFormatIntegerStyle.HEXADECIMAL_UPPER, this.DigitCount, DigitLeadingStyle);
       p.Color = base.Segment.ColorOn;
-      p.Left += (Single)leftOffset;
+      p.Left = (Single)leftOffset;
       p.Width = segmentWidth;
       for (Int32 i = 0; i < this.DigitCount; i++)
       {
