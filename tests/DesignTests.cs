@@ -54,6 +54,31 @@ namespace Solvonex.Tests
 			}
 		}
 
+		private sealed class HookedOdometer : Odometer
+		{
+			public int Hooks;
+			protected override void PropertyChangedHook(object sender, string propertyName)
+			{
+				Hooks++;
+				base.PropertyChangedHook(sender, propertyName);
+			}
+		}
+
+		[Fact]
+		public void SubClassChangeReachesTheControlsHookButNotWhileItCreatesOrSetsDefaults()
+		{
+			using (TestLicense.For(typeof(Odometer)))
+			{
+				HookedOdometer o = new HookedOdometer();
+				Assert.Equal(0, o.Hooks);
+				int width = o.Width;
+
+				o.Digits.Count = 10;
+				Assert.Equal(1, o.Hooks);
+				Assert.InRange(o.Width, width * 2 - 2, width * 2 + 2);
+			}
+		}
+
 		private static ModeComboBox NewModeComboBox()
 		{
 			ModeComboBox m = new ModeComboBox();
