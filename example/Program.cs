@@ -42,6 +42,7 @@ namespace Solvonex.Instrumentation.Example
 			() => new SwitchToggle(),
 			() => new SwitchPanel(),
 			() => new Slider(),
+			() => new Thermometer(),
 		};
 
 		[STAThread]

@@ -20,6 +20,4 @@ namespace Solvonex.Instrumentation.Standard
 
 
 
-	internal class Thermometer { }
-
 }
