@@ -27,6 +27,8 @@ namespace Solvonex.Instrumentation.Example
 			() => new DisplayDouble(),
 			() => new DisplayInteger(),
 			() => new DisplayString(),
+			() => new EditDouble(),
+			() => new EditInteger(),
 			() => new EditString(),
 			() => new Knob(),
 			() => new GaugeAngular(),

@@ -4,10 +4,6 @@ namespace Solvonex.Instrumentation.Standard
 {
 
 
-	internal class EditDouble { }
-
-	internal class EditInteger { }
-
 
 	internal class LedBar { }
 

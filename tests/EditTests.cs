@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Solvonex.Classes;
 using Solvonex.Design;
 using Solvonex.Instrumentation.Standard;
+using Solvonex.Types;
 using Xunit;
 
 namespace Solvonex.Tests
@@ -32,6 +33,63 @@ namespace Solvonex.Tests
 			form.Controls.Add(edit);
 			form.CreateControl();
 			return form;
+		}
+
+		[Fact]
+		public void EditDoubleTypingANumberAndEnterSetsValueLettersAreRefusedTextFollowsFormatting()
+		{
+			using (TestLicense.For(typeof(EditDouble)))
+			{
+				EditDouble edit = new EditDouble();
+				using (Host(edit))
+				{
+					Assert.Equal("0.000", edit.Text);
+					double changed = 0;
+					edit.ValueChanged += (s, e) => changed = e.ValueNew;
+					Type(edit, "-1x2.5a\r");
+					Assert.Equal(-12.5, edit.Value.AsDouble);
+					Assert.Equal(-12.5, changed);
+					Assert.Equal("-12.500", edit.Text);
+
+					edit.TextFormatting.Precision = 1;
+					edit.TextFormatting.UnitsText = " V";
+					Assert.Equal("-12.5 V", edit.Text);
+					Type(edit, "7\r");
+					Assert.Equal("7.0 V", edit.Text);
+				}
+			}
+		}
+
+		[Fact]
+		public void EditIntegerTypingAndEnterSetsValueInEachStyleRefusingOtherDigits()
+		{
+			using (TestLicense.For(typeof(EditInteger)))
+			{
+				EditInteger edit = new EditInteger();
+				using (Host(edit))
+				{
+					long changed = 0;
+					edit.ValueChanged += (s, e) => changed = e.ValueNew;
+					Type(edit, "-4a2.\r");
+					Assert.Equal(-42, edit.Value.AsLong);
+					Assert.Equal(-42, changed);
+
+					edit.TextFormatting.Style = TextFormatIntegerStyle.Hexidecimal;
+					Assert.Equal("-2A", edit.Text);
+					Type(edit, "1fg\r");
+					Assert.Equal(31, edit.Value.AsLong);
+
+					edit.TextFormatting.Style = TextFormatIntegerStyle.Binary;
+					Type(edit, "1021\r");
+					Assert.Equal(5, edit.Value.AsLong);
+
+					edit.TextFormatting.Style = TextFormatIntegerStyle.Octal;
+					edit.TextFormatting.FixedLength = 4;
+					Assert.Equal("0005", edit.Text);
+					Type(edit, "789\r");
+					Assert.Equal(7, edit.Value.AsLong);
+				}
+			}
 		}
 
 		[Fact]

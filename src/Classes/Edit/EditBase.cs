@@ -9,7 +9,7 @@ namespace Solvonex.Classes
 	/// Ancestor of the edit controls: a text box filling the inner rectangle that the user types into
 	/// </summary>
 	/// <remarks>
-	/// <para>The text box's keys reach InternalOnKeyPress/KeyDown/KeyUp (and the control's key events) first; setting e.Handled there refuses the key.</para>
+	/// <para>The text box's mouse buttons reach the control's mouse events, and its keys reach InternalOnKeyPress/KeyDown/KeyUp (and the control's key events) first; setting e.Handled there refuses the key.</para>
 	/// <para>UpdateText shows the value as text; UpdateValue takes the typed text into the value, on Enter or, with UpdateOnLostFocus, when the text box loses the focus.</para>
 	/// </remarks>
 	[ToolboxItem(false), DesignerCategory("code")]
@@ -29,6 +29,8 @@ namespace Solvonex.Classes
 			m_TextBox.KeyDown += new KeyEventHandler(TextBoxKeyDown);
 			m_TextBox.KeyUp += new KeyEventHandler(TextBoxKeyUp);
 			m_TextBox.LostFocus += new EventHandler(TextBoxLostFocus);
+			m_TextBox.MouseDown += new MouseEventHandler(TextBoxMouseDown);
+			m_TextBox.MouseUp += new MouseEventHandler(TextBoxMouseUp);
 			Controls.Add(m_TextBox);
 		}
 		#endregion
@@ -249,6 +251,21 @@ namespace Solvonex.Classes
 		private void TextBoxKeyUp(object sender, KeyEventArgs e)
 		{
 			OnKeyUp(e);
+		}
+
+		private MouseEventArgs ToControl(MouseEventArgs e)
+		{
+			return new MouseEventArgs(e.Button, e.Clicks, e.X + m_TextBox.Left, e.Y + m_TextBox.Top, e.Delta);
+		}
+
+		private void TextBoxMouseDown(object sender, MouseEventArgs e)
+		{
+			OnMouseDown(ToControl(e));
+		}
+
+		private void TextBoxMouseUp(object sender, MouseEventArgs e)
+		{
+			OnMouseUp(ToControl(e));
 		}
 
 		private void TextBoxLostFocus(object sender, EventArgs e)
