@@ -2,46 +2,25 @@
 // meanwhile. Each line goes when its control comes into the build; the file goes when the last one does.
 namespace Solvonex.Instrumentation.Standard
 {
-	internal class DisplayDouble { }
 
-	internal class DisplayInteger { }
 
-	internal class EditDouble { }
 
-	internal class EditInteger { }
 
-	internal class GaugeAngular { }
 
-	internal class GaugeLinear { }
 
-	internal class Knob { }
 
-	internal class Led { }
 
-	internal class SevenSegmentAnalog { }
 
-	internal class SevenSegmentBinary { }
 
-	internal class SevenSegmentCharacter { }
 
-	internal class SevenSegmentClock { }
 
-	internal class SevenSegmentHexadecimal { }
 
-	internal class SevenSegmentInteger { }
 
-	internal class Slider { }
 
-	internal class SwitchLed { }
 
-	internal class SwitchPanel { }
 
-	internal class SwitchRotary { }
 
-	internal class SwitchSlider { }
 
-	internal class SwitchToggle { }
 
-	internal class Thermometer { }
 
 }

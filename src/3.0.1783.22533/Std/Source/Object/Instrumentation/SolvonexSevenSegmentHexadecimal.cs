@@ -7,11 +7,9 @@ using System.Windows.Forms.Design;
 using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 
-using Solvonex.Common;
 using Solvonex.Classes;
 using Solvonex.Delegates;
 using Solvonex.Types;
-using Solvonex.Common.Tools;
 
 namespace Solvonex.Instrumentation.Standard
 {
