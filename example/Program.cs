@@ -23,6 +23,8 @@ namespace Solvonex.Instrumentation.Example
 			() => new ModeComboBox(),
 			() => new Standard.Label(),
 			() => new Led(),
+			() => new LedBar(),
+			() => new LedSpiral(),
 			() => new SwitchLed(),
 			() => new DisplayDouble(),
 			() => new DisplayInteger(),

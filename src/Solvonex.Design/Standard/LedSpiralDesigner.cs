@@ -14,7 +14,7 @@ namespace Solvonex.Design
 	/// <summary>
 	/// Summary description for LedSpiralDesigner.
 	/// </summary>
-	public class LedSpiralDesigner : System.Windows.Forms.Design.ControlDesigner
+	public class LedSpiralDesigner : ControlDesigner
 	{
 		#region Designer Creation
 		/// <summary>
