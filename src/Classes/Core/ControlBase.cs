@@ -299,7 +299,7 @@ namespace Solvonex.Classes
 		/// <summary>
 		/// Sizes the control to what it draws
 		/// </summary>
-		[Category("Solvonex"), Browsable(true), EditorBrowsable(EditorBrowsableState.Always), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible), RefreshProperties(RefreshProperties.All)]
+		[Category("Solvonex"), Browsable(true), EditorBrowsable(EditorBrowsableState.Always), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible), RefreshProperties(RefreshProperties.All), DefaultValue(true)]
 		public override bool AutoSize
 		{
 			get { return m_AutoSize; }
