@@ -12,13 +12,8 @@ namespace Solvonex.Design
     /// The page of a Led's IndicatorLed, with its bezel
     /// </summary>
     [ToolboxItem(false), DesignerCategory("Form")]
-    public class IndicatorLedEditorPlugIn : PlugInStandard
+    public class IndicatorLedEditorPlugIn : IndicatorEditorPlugIn
     {
-        private Solvonex.Special.FocusLabel label1;
-        private Solvonex.Design.Components.ColorPicker ColorActivePicker;
-        private Solvonex.Special.FocusLabel label2;
-        private Solvonex.Design.Components.ColorPicker ColorInactivePicker;
-        private CheckBox ColorInactiveAutoCheckBox;
         private Solvonex.Special.FocusLabel label3;
         private ComboBox StyleComboBox;
         private Solvonex.Special.FocusLabel label4;
@@ -47,11 +42,6 @@ namespace Solvonex.Design
 
         private void InitializeComponent()
         {
-            this.label1 = new Solvonex.Special.FocusLabel();
-            this.ColorActivePicker = new Solvonex.Design.Components.ColorPicker();
-            this.label2 = new Solvonex.Special.FocusLabel();
-            this.ColorInactivePicker = new Solvonex.Design.Components.ColorPicker();
-            this.ColorInactiveAutoCheckBox = new System.Windows.Forms.CheckBox();
             this.label3 = new Solvonex.Special.FocusLabel();
             this.StyleComboBox = new System.Windows.Forms.ComboBox();
             this.label4 = new Solvonex.Special.FocusLabel();
@@ -70,33 +60,6 @@ namespace Solvonex.Design
             this.BezelThicknessNumericUpDown = new System.Windows.Forms.NumericUpDown();
             ((System.ComponentModel.ISupportInitialize)(this.BezelThicknessNumericUpDown)).BeginInit();
             this.SuspendLayout();
-            this.label1.LoadingBegin();
-            this.label1.FocusControl = this.ColorActivePicker;
-            this.label1.Location = new System.Drawing.Point(29, 10);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(75, 18);
-            this.label1.Text = "Color Active";
-            this.label1.LoadingEnd();
-            this.ColorActivePicker.Color = System.Drawing.Color.Empty;
-            this.ColorActivePicker.Location = new System.Drawing.Point(104, 8);
-            this.ColorActivePicker.Name = "ColorActivePicker";
-            this.ColorActivePicker.TabIndex = 0;
-            this.label2.LoadingBegin();
-            this.label2.FocusControl = this.ColorInactivePicker;
-            this.label2.Location = new System.Drawing.Point(18, 42);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(86, 18);
-            this.label2.Text = "Color Inactive";
-            this.label2.LoadingEnd();
-            this.ColorInactivePicker.Color = System.Drawing.Color.Empty;
-            this.ColorInactivePicker.Location = new System.Drawing.Point(104, 40);
-            this.ColorInactivePicker.Name = "ColorInactivePicker";
-            this.ColorInactivePicker.TabIndex = 1;
-            this.ColorInactiveAutoCheckBox.Location = new System.Drawing.Point(104, 64);
-            this.ColorInactiveAutoCheckBox.Name = "ColorInactiveAutoCheckBox";
-            this.ColorInactiveAutoCheckBox.Size = new System.Drawing.Size(160, 24);
-            this.ColorInactiveAutoCheckBox.TabIndex = 2;
-            this.ColorInactiveAutoCheckBox.Text = "Color Inactive Auto";
             this.label3.LoadingBegin();
             this.label3.FocusControl = this.StyleComboBox;
             this.label3.Location = new System.Drawing.Point(68, 98);
@@ -192,11 +155,6 @@ namespace Solvonex.Design
             this.BezelThicknessNumericUpDown.Size = new System.Drawing.Size(56, 20);
             this.BezelThicknessNumericUpDown.TabIndex = 10;
             this.BezelThicknessNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.ColorActivePicker);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.ColorInactivePicker);
-            this.Controls.Add(this.ColorInactiveAutoCheckBox);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.StyleComboBox);
             this.Controls.Add(this.label4);
@@ -223,11 +181,10 @@ namespace Solvonex.Design
 
         public override void Upload()
         {
+            base.Upload();
+
             IndicatorLed indicator = Value as IndicatorLed;
 
-            ColorActivePicker.Color = indicator.ColorActive;
-            ColorInactivePicker.Color = indicator.ColorInactive;
-            ColorInactiveAutoCheckBox.Checked = indicator.ColorInactiveAuto;
             StyleComboBox.SelectedIndex = (int)indicator.Style;
             Style3DComboBox.SelectedIndex = (int)indicator.Style3D;
             TextTextBox.AsString = indicator.Text;
@@ -240,11 +197,10 @@ namespace Solvonex.Design
 
         public override void Download()
         {
+            base.Download();
+
             IndicatorLed indicator = Value as IndicatorLed;
 
-            indicator.ColorActive = ColorActivePicker.Color;
-            indicator.ColorInactive = ColorInactivePicker.Color;
-            indicator.ColorInactiveAuto = ColorInactiveAutoCheckBox.Checked;
             indicator.Style = (ShapeBasic)StyleComboBox.SelectedIndex;
             indicator.Style3D = (IndicatorStyleLED3D)Style3DComboBox.SelectedIndex;
             indicator.Text = TextTextBox.AsString;

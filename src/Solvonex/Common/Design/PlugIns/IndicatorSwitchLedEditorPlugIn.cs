@@ -12,13 +12,8 @@ namespace Solvonex.Design
     /// The page of a SwitchLed's IndicatorSwitchLed
     /// </summary>
     [ToolboxItem(false), DesignerCategory("Form")]
-    public class IndicatorSwitchLedEditorPlugIn : PlugInStandard
+    public class IndicatorSwitchLedEditorPlugIn : IndicatorEditorPlugIn
     {
-        private Solvonex.Special.FocusLabel label1;
-        private Solvonex.Design.Components.ColorPicker ColorActivePicker;
-        private Solvonex.Special.FocusLabel label2;
-        private Solvonex.Design.Components.ColorPicker ColorInactivePicker;
-        private CheckBox ColorInactiveAutoCheckBox;
         private Solvonex.Special.FocusLabel label3;
         private ComboBox AlignmentComboBox;
         private Solvonex.Special.FocusLabel label4;
@@ -39,11 +34,6 @@ namespace Solvonex.Design
 
         private void InitializeComponent()
         {
-            this.label1 = new Solvonex.Special.FocusLabel();
-            this.ColorActivePicker = new Solvonex.Design.Components.ColorPicker();
-            this.label2 = new Solvonex.Special.FocusLabel();
-            this.ColorInactivePicker = new Solvonex.Design.Components.ColorPicker();
-            this.ColorInactiveAutoCheckBox = new System.Windows.Forms.CheckBox();
             this.label3 = new Solvonex.Special.FocusLabel();
             this.AlignmentComboBox = new System.Windows.Forms.ComboBox();
             this.label4 = new Solvonex.Special.FocusLabel();
@@ -56,33 +46,6 @@ namespace Solvonex.Design
             ((System.ComponentModel.ISupportInitialize)(this.MarginOffsetNumericUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.MarginSidesNumericUpDown)).BeginInit();
             this.SuspendLayout();
-            this.label1.LoadingBegin();
-            this.label1.FocusControl = this.ColorActivePicker;
-            this.label1.Location = new System.Drawing.Point(29, 10);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(75, 18);
-            this.label1.Text = "Color Active";
-            this.label1.LoadingEnd();
-            this.ColorActivePicker.Color = System.Drawing.Color.Empty;
-            this.ColorActivePicker.Location = new System.Drawing.Point(104, 8);
-            this.ColorActivePicker.Name = "ColorActivePicker";
-            this.ColorActivePicker.TabIndex = 0;
-            this.label2.LoadingBegin();
-            this.label2.FocusControl = this.ColorInactivePicker;
-            this.label2.Location = new System.Drawing.Point(18, 42);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(86, 18);
-            this.label2.Text = "Color Inactive";
-            this.label2.LoadingEnd();
-            this.ColorInactivePicker.Color = System.Drawing.Color.Empty;
-            this.ColorInactivePicker.Location = new System.Drawing.Point(104, 40);
-            this.ColorInactivePicker.Name = "ColorInactivePicker";
-            this.ColorInactivePicker.TabIndex = 1;
-            this.ColorInactiveAutoCheckBox.Location = new System.Drawing.Point(104, 64);
-            this.ColorInactiveAutoCheckBox.Name = "ColorInactiveAutoCheckBox";
-            this.ColorInactiveAutoCheckBox.Size = new System.Drawing.Size(160, 24);
-            this.ColorInactiveAutoCheckBox.TabIndex = 2;
-            this.ColorInactiveAutoCheckBox.Text = "Color Inactive Auto";
             this.label3.LoadingBegin();
             this.label3.FocusControl = this.AlignmentComboBox;
             this.label3.Location = new System.Drawing.Point(262, 10);
@@ -134,11 +97,6 @@ namespace Solvonex.Design
             this.MarginSidesNumericUpDown.Size = new System.Drawing.Size(56, 20);
             this.MarginSidesNumericUpDown.TabIndex = 6;
             this.MarginSidesNumericUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.ColorActivePicker);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.ColorInactivePicker);
-            this.Controls.Add(this.ColorInactiveAutoCheckBox);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.AlignmentComboBox);
             this.Controls.Add(this.label4);
@@ -159,11 +117,10 @@ namespace Solvonex.Design
 
         public override void Upload()
         {
+            base.Upload();
+
             IndicatorSwitchLed indicator = Value as IndicatorSwitchLed;
 
-            ColorActivePicker.Color = indicator.ColorActive;
-            ColorInactivePicker.Color = indicator.ColorInactive;
-            ColorInactiveAutoCheckBox.Checked = indicator.ColorInactiveAuto;
             AlignmentComboBox.SelectedIndex = (int)indicator.Alignment;
             HeightNumericUpDown.Value = indicator.Height;
             MarginOffsetNumericUpDown.Value = indicator.MarginOffset;
@@ -172,11 +129,10 @@ namespace Solvonex.Design
 
         public override void Download()
         {
+            base.Download();
+
             IndicatorSwitchLed indicator = Value as IndicatorSwitchLed;
 
-            indicator.ColorActive = ColorActivePicker.Color;
-            indicator.ColorInactive = ColorInactivePicker.Color;
-            indicator.ColorInactiveAuto = ColorInactiveAutoCheckBox.Checked;
             indicator.Alignment = (AlignmentQuadSide)AlignmentComboBox.SelectedIndex;
             indicator.Height = (int)HeightNumericUpDown.Value;
             indicator.MarginOffset = (int)MarginOffsetNumericUpDown.Value;
