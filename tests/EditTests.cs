@@ -73,6 +73,9 @@ namespace Solvonex.Tests
 					Type(edit, "-4a2.\r");
 					Assert.Equal(-42, edit.Value.AsLong);
 					Assert.Equal(-42, changed);
+					Type(edit, "5-5\r");
+					Assert.Equal(-42, edit.Value.AsLong);
+					Assert.Equal("-42", edit.Text);
 
 					edit.TextFormatting.Style = TextFormatIntegerStyle.Hexidecimal;
 					Assert.Equal("-2A", edit.Text);

@@ -109,6 +109,8 @@ namespace Solvonex.Tests
 				Assert.Equal("0000AF", Shown(d));
 				d.Value.AsLong = -0xAF;
 				Assert.Equal("-000AF", Shown(d));
+				d.Value.AsLong = -0xABCDEF;
+				Assert.Equal("<<<<<<", Shown(d));
 			}
 		}
 
@@ -128,6 +130,8 @@ namespace Solvonex.Tests
 				Assert.Equal("0101", Shown(d));
 				d.Value.AsLong = 16;
 				Assert.Equal(">>>>", Shown(d));
+				d.Value.AsLong = -8;
+				Assert.Equal("<<<<", Shown(d));
 			}
 		}
 

@@ -307,7 +307,7 @@ public class SevenSegmentBinary : Classes.SevenSegmentBase
         int digitWidth;
         bool tooBig;
 
-        tooBig = Convert.ToString(Math.Abs(Value.AsLong), 2).Length > DigitCount;
+        tooBig = text.Length > DigitCount;
         digitWidth = ((int)p.Width - (DigitSpacing * (DigitCount - 1))) / DigitCount;
         num = (((int)p.Width - ((DigitCount) * (digitWidth + DigitSpacing))) + DigitSpacing) / 2;
         p.Color = Segment.ColorOn;

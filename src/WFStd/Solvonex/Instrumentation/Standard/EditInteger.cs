@@ -185,7 +185,16 @@ namespace Solvonex.Instrumentation.Standard
         {
             if (base.Text.Length != 0)
             {
-                this.Value.AsLong = this.TextFormatting.GetValue(base.Text);
+                try
+                {
+                    this.Value.AsLong = this.TextFormatting.GetValue(base.Text);
+                }
+                catch (FormatException)
+                {
+                }
+                catch (OverflowException)
+                {
+                }
             }
             this.UpdateText();
         }

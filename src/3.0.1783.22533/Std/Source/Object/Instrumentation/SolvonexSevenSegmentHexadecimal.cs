@@ -282,14 +282,13 @@ namespace Solvonex.Instrumentation.Standard
       this.Outline.Draw(p);
 
       negOverRange = false;
-      String str = Convert.ToString(Math.Abs(this.Value.AsLong), 16);
-      if (str.Length > this.DigitCount)
+      String s = TextFormatInteger.ToString(this.Value.AsLong, TextFormatIntegerStyle.HEXADECIMAL_UPPER, this.DigitCount, DigitLeadingStyle);
+      if (s.Length > this.DigitCount)
       {
         negOverRange = true;
       }
       segmentWidth = ((Int32)p.Width - (base.DigitSpacing * (this.DigitCount - 1))) / this.DigitCount;
       leftOffset = ((Int32)p.Width - (this.DigitCount * (segmentWidth + base.DigitSpacing)) + base.DigitSpacing) / 2;
-      String s = TextFormatInteger.ToString(this.Value.AsLong, TextFormatIntegerStyle.HEXADECIMAL_UPPER, this.DigitCount, DigitLeadingStyle);
       p.Color = base.Segment.ColorOn;
       p.Left = (Single)leftOffset;
       p.Width = segmentWidth;
