@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using Solvonex.Classes;
@@ -107,11 +106,6 @@ namespace Solvonex.Tests
 			}
 		}
 
-		private static void Press(Control button)
-		{
-			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
-		}
-
 		[Fact]
 		public void CollectionPageAddsAndRemovesItemsAndOkWritesThemBack()
 		{
@@ -121,8 +115,8 @@ namespace Solvonex.Tests
 				TestUi.Edit(new ModeComboBoxItemCollectionUITypeEditor(), m.Items, f =>
 				{
 					TestUi.Find<ListBox>(f, "ItemsListBox").SelectedIndex = 0;
-					Press(TestUi.Find<Button>(f, "RemoveButton"));
-					Press(TestUi.Find<Button>(f, "AddButton"));
+					TestUi.Press(TestUi.Find<Button>(f, "RemoveButton"));
+					TestUi.Press(TestUi.Find<Button>(f, "AddButton"));
 					TestUi.Find<TextBox>(f, "TextTextBox").Text = "Max";
 					TestUi.Find<TextBox>(f, "ValueTextBox").Text = "9";
 				}, true);

@@ -188,6 +188,39 @@ namespace Solvonex.Tests
 			}
 		}
 
+		[Fact]
+		public void GaugeLinearEditorShowsTheValuePageOfAnAddedPointerAndOkWritesIt()
+		{
+			using (TestLicense.For(typeof(GaugeLinear)))
+			{
+				GaugeLinear gauge = new GaugeLinear();
+				TestUi.Edit(new GaugeLinearUITypeEditor(), gauge, f =>
+				{
+					TestUi.Press(TestUi.Find<Button>(f, "AddButton"));
+					TestUi.Find<TextBox>(f, "AsDoubleTextBox").Text = "40";
+				}, true);
+				Assert.Equal(2, gauge.Pointers.Count);
+				Assert.Equal(40, gauge.Pointers[1].Value.AsDouble);
+			}
+		}
+
+		[Fact]
+		public void GaugeLinearEditorCancelAfterMovingBetweenPointersLeavesThemUnchanged()
+		{
+			using (TestLicense.For(typeof(GaugeLinear)))
+			{
+				GaugeLinear gauge = new GaugeLinear();
+				TestUi.Edit(new GaugeLinearUITypeEditor(), gauge, f =>
+				{
+					TestUi.Find<CheckBox>(f, "VisibleCheckBox").Checked = false;
+					TestUi.Press(TestUi.Find<Button>(f, "AddButton"));
+					TestUi.Find<ListBox>(f, "ItemsListBox").SelectedIndex = 0;
+				}, false);
+				Assert.Single(gauge.Pointers);
+				Assert.True(gauge.Pointers[0].Visible);
+			}
+		}
+
 		private static ScaleDisplayLinear Linear(double span, bool reverse)
 		{
 			ScaleRangeLinear range = new ScaleRangeLinear();

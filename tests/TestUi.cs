@@ -44,6 +44,7 @@ namespace Solvonex.Tests
 		public static void KeyUp(Control control, Keys key) { Call(control, "OnKeyUp", new KeyEventArgs(key)); }
 		public static void Key(Control control, Keys key) { KeyDown(control, key); KeyUp(control, key); }
 		public static void KeyPress(Control control, char c) { Call(control, "OnKeyPress", new KeyPressEventArgs(c)); }
+		public static void Press(Control button) { Call(button, "OnClick", EventArgs.Empty); }
 
 		/// <summary>
 		/// Opens the editor on the value as the property grid does; act changes the dialog's inputs, then OK or Cancel is pressed

@@ -8,7 +8,8 @@ namespace Solvonex.Design
 {
 	/// <summary>
 	/// Solvonex's ancestor class for the pages of collections: the items listed, Add and Remove, and the page
-	/// from CreateClassPlugIn editing the selected item. The collection takes the list on Download.
+	/// from CreateClassPlugIn (with the pages below it) editing the selected item. The items and the collection take
+	/// the edits on Download.
 	/// </summary>
 	[ToolboxItem(false), DesignerCategory("code")]
 	public abstract class PlugInCollection : PlugInStandard
@@ -17,8 +18,9 @@ namespace Solvonex.Design
 		private readonly Button m_AddButton = new Button();
 		private readonly Button m_RemoveButton = new Button();
 		private readonly ArrayList m_Items = new ArrayList();
-		private PlugInStandard m_ClassPlugIn;
-		private object m_Shown;
+		private readonly Hashtable m_Pages = new Hashtable();
+		private readonly Hashtable m_Areas = new Hashtable();
+		private Control m_Area;
 
 		protected PlugInCollection()
 		{
@@ -53,28 +55,48 @@ namespace Solvonex.Design
 
 		public override void Upload()
 		{
-			if (m_ClassPlugIn == null)
+			using (Control area = CreateArea(CreateClassPlugIn().CreatePages()))
 			{
-				m_ClassPlugIn = CreateClassPlugIn();
-				m_ClassPlugIn.Location = new Point(128, 0);
-				Controls.Add(m_ClassPlugIn);
-				Width = Math.Max(Width, m_ClassPlugIn.Right);
-				Height = Math.Max(Height, Math.Max(m_ClassPlugIn.Bottom, m_AddButton.Bottom));
+				Width = Math.Max(Width, area.Right);
+				Height = Math.Max(Height, Math.Max(area.Bottom, m_AddButton.Bottom));
 			}
 			m_Items.Clear();
 			m_Items.AddRange(Collection);
-			m_Shown = null;
 			FillList(m_Items.Count > 0 ? 0 : -1);
 		}
 
+		/// <summary>
+		/// Writes the pages of each item shown into the item, then gives the collection the list
+		/// </summary>
 		public override void Download()
 		{
-			Keep();
+			foreach (object item in m_Items)
+			{
+				if (m_Pages.Contains(item))
+				{
+					foreach (PlugInStandard page in (ArrayList)m_Pages[item])
+					{
+						page.Download();
+					}
+				}
+			}
 			Collection.Clear();
 			foreach (object item in m_Items)
 			{
 				Collection.Add(item);
 			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				foreach (Control area in m_Areas.Values)
+				{
+					area.Dispose();
+				}
+			}
+			base.Dispose(disposing);
 		}
 
 		private void FillList(int selected)
@@ -89,44 +111,57 @@ namespace Solvonex.Design
 		}
 
 		/// <summary>
-		/// Writes the item page into the item it shows
+		/// The item page and the pages below it, on tabs when there are several, beside the list
 		/// </summary>
-		private void Keep()
+		private static Control CreateArea(ArrayList pages)
 		{
-			if (m_Shown != null && m_ClassPlugIn != null)
-			{
-				m_ClassPlugIn.Download();
-			}
+			Control area = pages.Count == 1 ? (Control)pages[0] : UITypeEditorBase.CreateTabs(pages);
+			area.Location = new Point(128, 0);
+			return area;
 		}
 
+		/// <summary>
+		/// Shows the pages of the item, made and uploaded the first time it is shown; they keep their inputs until
+		/// Download, so that moving between items writes nothing
+		/// </summary>
 		private void Show(int index)
 		{
-			m_Shown = index >= 0 && index < m_Items.Count ? m_Items[index] : null;
-			m_ClassPlugIn.Visible = m_Shown != null;
-			m_RemoveButton.Enabled = m_Shown != null;
-			if (m_Shown != null)
+			Controls.Remove(m_Area);
+			object item = index >= 0 && index < m_Items.Count ? m_Items[index] : null;
+			m_RemoveButton.Enabled = item != null;
+			if (item == null)
 			{
-				m_ClassPlugIn.Value = m_Shown;
-				m_ClassPlugIn.Upload();
+				m_Area = null;
+				return;
 			}
+			if (!m_Areas.Contains(item))
+			{
+				PlugInStandard page = CreateClassPlugIn();
+				page.Value = item;
+				ArrayList pages = page.CreatePages();
+				foreach (PlugInStandard each in pages)
+				{
+					each.Upload();
+				}
+				m_Pages[item] = pages;
+				m_Areas[item] = CreateArea(pages);
+			}
+			m_Area = (Control)m_Areas[item];
+			Controls.Add(m_Area);
 		}
 
 		private void ItemsListBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (m_ClassPlugIn == null || m_ItemsListBox.SelectedIndex < 0 || m_Items[m_ItemsListBox.SelectedIndex] == m_Shown)
+			if (m_ItemsListBox.SelectedIndex >= 0)
 			{
-				return;
+				Show(m_ItemsListBox.SelectedIndex);
 			}
-			Keep();
-			Show(m_ItemsListBox.SelectedIndex);
 		}
 
 		private void AddButton_Click(object sender, EventArgs e)
 		{
-			Keep();
 			Type itemType = Collection.GetType().GetProperty("Item", new Type[] { typeof(int) }).PropertyType;
 			m_Items.Add(Activator.CreateInstance(itemType));
-			m_Shown = null;
 			FillList(m_Items.Count - 1);
 		}
 
@@ -138,7 +173,6 @@ namespace Solvonex.Design
 				return;
 			}
 			m_Items.RemoveAt(index);
-			m_Shown = null;
 			FillList(Math.Min(index, m_Items.Count - 1));
 		}
 	}

@@ -7,8 +7,8 @@ namespace Solvonex.Design
 {
 	/// <summary>
 	/// Solvonex's ancestor class for the editor pages: a page shows the object in Value (Upload) and writes
-	/// itself back into it (Download); a control's page creates its sub-pages (CreatePlugIns), one tab each, and hands
-	/// each its part of the value (SetSubPlugInsValue).
+	/// itself back into it (Download); a page creates its sub-pages (CreatePlugIns), one tab each, and hands each its
+	/// part of the value (SetSubPlugInsValue).
 	/// </summary>
 	[ToolboxItem(false), DesignerCategory("Form")]
 	public class PlugInStandard : UserControl
@@ -71,6 +71,26 @@ namespace Solvonex.Design
 
 		public virtual void SetSubPlugInsValue()
 		{
+		}
+
+		/// <summary>
+		/// The page and, after each page, the sub-pages its CreatePlugIns adds, each handed its part of the value
+		/// (SetSubPlugInsValue) when the page has one
+		/// </summary>
+		internal ArrayList CreatePages()
+		{
+			ArrayList pages = new ArrayList();
+			pages.Add(this);
+			CreatePlugIns();
+			if (Value != null)
+			{
+				SetSubPlugInsValue();
+			}
+			foreach (PlugInStandard sub in PlugIns)
+			{
+				pages.AddRange(sub.CreatePages());
+			}
+			return pages;
 		}
 
 		/// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
@@ -10,7 +11,7 @@ namespace Solvonex.Design
 {
 	/// <summary>
 	/// Solvonex's ancestor class for the editors: a modal dialog with the editor's page and a tab for each of its
-	/// sub-pages; OK writes every page back into the value, Cancel leaves the value as it was.
+	/// sub-pages and theirs; OK writes every page back into the value, Cancel leaves the value as it was.
 	/// </summary>
 	public abstract class UITypeEditorBase : UITypeEditor
 	{
@@ -27,17 +28,14 @@ namespace Solvonex.Design
 		{
 			PlugInStandard plugIn = CreatePlugIn();
 			plugIn.Value = value;
-			plugIn.CreatePlugIns();
-			plugIn.SetSubPlugInsValue();
-
-			using (Form form = CreateForm(plugIn))
+			ArrayList pages = plugIn.CreatePages();
+			foreach (PlugInStandard page in pages)
 			{
-				plugIn.Upload();
-				foreach (PlugInStandard sub in plugIn.PlugIns)
-				{
-					sub.Upload();
-				}
+				page.Upload();
+			}
 
+			using (Form form = CreateForm(pages))
+			{
 				IWindowsFormsEditorService service = provider == null ? null : (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
 				DialogResult result = service != null ? service.ShowDialog(form) : form.ShowDialog();
 				if (result != DialogResult.OK)
@@ -52,10 +50,9 @@ namespace Solvonex.Design
 					changes.OnComponentChanging(component, null);
 				}
 
-				plugIn.Download();
-				foreach (PlugInStandard sub in plugIn.PlugIns)
+				foreach (PlugInStandard page in pages)
 				{
-					sub.Download();
+					page.Download();
 				}
 
 				if (changes != null && component != null)
@@ -71,9 +68,9 @@ namespace Solvonex.Design
 		}
 
 		/// <summary>
-		/// The dialog: the page on its own tab (named for the editor) and one tab for each sub-page, above OK and Cancel
+		/// The dialog: a tab for the page (named for the editor) and for each of the pages below it, above OK and Cancel
 		/// </summary>
-		private Form CreateForm(PlugInStandard plugIn)
+		private Form CreateForm(ArrayList pages)
 		{
 			Form form = new Form();
 			form.Text = Title;
@@ -83,22 +80,8 @@ namespace Solvonex.Design
 			form.ShowInTaskbar = false;
 			form.StartPosition = FormStartPosition.CenterParent;
 
-			TabControl tabs = new TabControl();
-			tabs.Name = "PlugInTabs";
+			TabControl tabs = CreateTabs(pages);
 			tabs.Location = new Point(8, 8);
-			int width = plugIn.Width;
-			int height = plugIn.Height;
-			foreach (PlugInStandard sub in plugIn.PlugIns)
-			{
-				width = Math.Max(width, sub.Width);
-				height = Math.Max(height, sub.Height);
-			}
-			tabs.Size = new Size(width + 16, height + 34);
-			AddTab(tabs, plugIn, plugIn.TabName == "" ? "General" : plugIn.TabName);
-			foreach (PlugInStandard sub in plugIn.PlugIns)
-			{
-				AddTab(tabs, sub, sub.TabName);
-			}
 
 			Button ok = new Button();
 			ok.Name = "OKButton";
@@ -120,12 +103,26 @@ namespace Solvonex.Design
 			return form;
 		}
 
-		private static void AddTab(TabControl tabs, PlugInStandard page, string name)
+		/// <summary>
+		/// A tab for each page, large enough for the largest; a page without a tab name of its own is "General"
+		/// </summary>
+		internal static TabControl CreateTabs(ArrayList pages)
 		{
-			TabPage tab = new TabPage(name);
-			page.Location = new Point(4, 4);
-			tab.Controls.Add(page);
-			tabs.TabPages.Add(tab);
+			TabControl tabs = new TabControl();
+			tabs.Name = "PlugInTabs";
+			int width = 0;
+			int height = 0;
+			foreach (PlugInStandard page in pages)
+			{
+				width = Math.Max(width, page.Width);
+				height = Math.Max(height, page.Height);
+				TabPage tab = new TabPage(page.TabName == "" ? "General" : page.TabName);
+				page.Location = new Point(4, 4);
+				tab.Controls.Add(page);
+				tabs.TabPages.Add(tab);
+			}
+			tabs.Size = new Size(width + 16, height + 34);
+			return tabs;
 		}
 	}
 }
