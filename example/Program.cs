@@ -9,8 +9,9 @@ namespace Solvonex.Instrumentation.Example
 {
 	/// <summary>
 	/// The Windows Forms designer's part and no more: a form with each control, a property grid showing the control
-	/// last clicked (its "..." buttons open the sub-object editors), and a double-click opening the control's own
-	/// editor through its designer's "Editor (Custom)" verb. The licence comes from the runtime licence context.
+	/// last clicked (its "..." buttons open the sub-object editors), and under it the verb link "Editor (Custom)",
+	/// which opens that control's own editor through its designer's verb. The licence comes from the runtime licence
+	/// context.
 	/// </summary>
 	public static class Program
 	{
@@ -71,38 +72,45 @@ namespace Solvonex.Instrumentation.Example
 		{
 			Form form = new Form();
 			form.Text = "Solvonex Instrumentation Example";
-			form.ClientSize = new Size(1100, 720);
+			form.ClientSize = new Size(1100, 860);
 			PropertyGrid grid = new PropertyGrid();
-			grid.Dock = DockStyle.Right;
-			grid.Width = 320;
+			grid.Dock = DockStyle.Fill;
+			// the designer's place for the selected control's verbs, under its property grid
+			LinkLabel verb = new LinkLabel();
+			verb.Text = "Editor (Custom)";
+			verb.Dock = DockStyle.Bottom;
+			verb.LinkClicked += delegate
+			{
+				if (grid.SelectedObject != null)
+				{
+					EditorCustom((Control)grid.SelectedObject);
+					grid.Refresh();
+				}
+			};
+			Panel right = new Panel();
+			right.Dock = DockStyle.Right;
+			right.Width = 320;
+			right.Controls.Add(grid);
+			right.Controls.Add(verb);
 			FlowLayoutPanel panel = new FlowLayoutPanel();
 			panel.Dock = DockStyle.Fill;
 			foreach (Func<Control> create in Create)
 			{
 				Control control = create();
 				control.Margin = new Padding(12);
-				control.MouseDown += delegate(object sender, MouseEventArgs e)
+				control.MouseDown += delegate
 				{
 					grid.SelectedObject = control;
-					if (e.Clicks == 2)
-					{
-						// once the click is handled: Mono counts the next click as a double one after a dialog shown here
-						control.BeginInvoke((MethodInvoker)delegate
-						{
-							EditorCustom(control);
-							grid.Refresh();
-						});
-					}
 				};
 				panel.Controls.Add(control);
 			}
 			form.Controls.Add(panel);
-			form.Controls.Add(grid);
+			form.Controls.Add(right);
 			return form;
 		}
 
 		/// <summary>
-		/// What the form designer does on a double-click: the designer the control's [Designer] attribute names,
+		/// What the form designer's verb link does: the designer the control's [Designer] attribute names,
 		/// initialised on the control (sited meanwhile, as a designer needs), runs its verb "Editor (Custom)"
 		/// </summary>
 		private static void EditorCustom(Control control)
