@@ -50,6 +50,11 @@ namespace Solvonex.Tests
 				b = TestUi.Paint(o);
 				Assert.True(Ink(b, 2) > Ink(b, 1) + 10);
 				Assert.True(Ink(b, 0) > Ink(b, 1) + 10);
+
+				o.Value.AsDouble = -1.8; // sign - 0 0 1 | 8
+				b = TestUi.Paint(o);
+				Assert.InRange(Ink(b, 4), 1, Ink(b, 3) - 10);
+				Assert.True(Ink(b, 0) > Ink(b, 1) + 10);
 			}
 		}
 
@@ -103,6 +108,11 @@ namespace Solvonex.Tests
 				m.SelectedIndex = 2;
 				Assert.Equal(3, m.Value.AsDouble);
 				Assert.Equal(3, seen);
+
+				// DefaultReadBack, set through the control's interface, reaches its sub-classes and reads back
+				((IControlBase)m).DefaultReadBack = true;
+				Assert.True(((IControlBase)m).DefaultReadBack);
+				Assert.True(m.Value.DefaultReadBack);
 			}
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Solvonex.Classes;
@@ -80,6 +81,21 @@ namespace Solvonex.Tests
 					PointF dot = Centroid(TestUi.Paint(knob), Red);
 					Assert.InRange(Math.Abs(Math2.AngleNormalized(AngleOf(c, dot) - knob.ScaleRange.ValueToAngle(value) + 180) - 180), 0, 4);
 				}
+
+				// sized by hand, the body takes the largest radius whose scale still fits
+				knob.AutoSize = false;
+				knob.Size = new Size(150, 130);
+				IScaleDisplayAngular display = knob.ScaleDisplay;
+				using (Graphics g = knob.CreateGraphics())
+				using (PaintArgs p = new PaintArgs(g, knob.InnerRectangle, Color.Empty))
+				{
+					display.Radius = knob.Body.Radius;
+					display.Generate(p);
+					Assert.True(display.RequiredSize.Width < knob.InnerRectangle.Width && display.RequiredSize.Height < knob.InnerRectangle.Height);
+					display.Radius = knob.Body.Radius + 1;
+					display.Generate(p);
+					Assert.False(display.RequiredSize.Width < knob.InnerRectangle.Width && display.RequiredSize.Height < knob.InnerRectangle.Height);
+				}
 			}
 		}
 
@@ -111,6 +127,12 @@ namespace Solvonex.Tests
 				second.Value.AsDouble = 6;
 				Assert.Equal(1, added);
 				Assert.Equal(1, changed);
+
+				// with no pointer there is no Value, which the property grid can still ask after
+				gauge.Pointers.Remove(0);
+				PropertyDescriptor value = TypeDescriptor.GetProperties(gauge)["Value"];
+				Assert.False(value.ShouldSerializeValue(gauge));
+				value.ResetValue(gauge);
 			}
 		}
 

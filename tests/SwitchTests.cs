@@ -130,6 +130,15 @@ namespace Solvonex.Tests
 
 				TestUi.Key(s, Keys.Space);
 				Assert.False(s.Value.AsBoolean);
+
+				// dragged to the other end, the lever goes over once, however far the mouse moves on
+				s.UIControl.MouseControlStyle = MouseControlStyleSwitchToggle.DragToDestination;
+				TestUi.Paint(s);
+				TestUi.MouseDown(s, s.Width / 2, s.Height * 3 / 4);
+				TestUi.MouseMove(s, s.Width / 2, s.Height / 4);
+				TestUi.MouseMove(s, s.Width / 2, s.Height / 4 - 2);
+				TestUi.MouseUp(s, s.Width / 2, s.Height / 4 - 2);
+				Assert.True(s.Value.AsBoolean);
 			}
 		}
 
@@ -209,6 +218,16 @@ namespace Solvonex.Tests
 			using (TestLicense.For(typeof(SwitchSlider)))
 			{
 				SwitchSlider s = new SwitchSlider();
+				// before the first paint its track has no length: a click goes to the first position, a drag up to the last
+				TestUi.Click(s, 10, 5);
+				Assert.Equal(0, s.Value.AsInteger);
+				s.UIControl.MouseControlStyle = MouseControlStyleSwitchSlider.DragToDestination;
+				TestUi.MouseDown(s, 10, 5);
+				TestUi.MouseMove(s, 10, 0);
+				TestUi.MouseUp(s, 10, 0);
+				Assert.Equal(2, s.Value.AsInteger);
+				s.UIControl.MouseControlStyle = MouseControlStyleSwitchSlider.ClickToGoto;
+
 				TestUi.Paint(s);
 				TestUi.Click(s, 10, -20);
 				Assert.Equal(2, s.Value.AsInteger);

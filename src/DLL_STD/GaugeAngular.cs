@@ -54,7 +54,7 @@ namespace Solvonex.Instrumentation.Standard
 
         ~GaugeAngular()
         {
-            base.Dispose();
+            Dispose(false);
         }
 
         protected override void CreateObjects()
@@ -296,12 +296,13 @@ namespace Solvonex.Instrumentation.Standard
 
         private bool ShouldSerializeValue()
         {
-            return (this.Value as ISubClassBase).ShouldSerialize();
+            return ((this.Value != null) && (this.Value as ISubClassBase).ShouldSerialize());
         }
 
         private void ResetValue()
         {
-            (this.Value as ISubClassBase).ResetToDefault();
+            if ((this.Value != null))
+                (this.Value as ISubClassBase).ResetToDefault();
         }
         
         private bool ShouldSerializeHub()

@@ -52,7 +52,7 @@ namespace Solvonex.Instrumentation.Standard
 
 		~Knob()
 		{
-			Dispose();
+			Dispose(false);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -211,7 +211,7 @@ namespace Solvonex.Instrumentation.Standard
 			for(int x=0; x < innerWidth; x++)
 			{
 				I_Display.CenterPoint = new Point(innerWidth / 2, innerHeight / 2);
-				I_Display.Radius = LastOK;
+				I_Display.Radius = x;
 				I_Display.Generate(e);
 				s = I_Display.RequiredSize;
 				if(s.Width >= innerWidth  ||  s.Height >= innerHeight) break;

@@ -45,7 +45,7 @@ namespace Solvonex.Instrumentation.Standard
 
         ~ModeComboBox()
         {
-            Dispose();
+            Dispose(false);
         }
 
         protected override void Dispose(bool disposing)

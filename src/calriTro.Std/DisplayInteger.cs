@@ -38,7 +38,7 @@ namespace Solvonex.Instrumentation.Standard
 
 		~DisplayInteger()
 		{
-			Dispose();
+			Dispose(false);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -229,7 +229,7 @@ namespace Solvonex.Instrumentation.Standard
 			// String to draw
 			string s = TextFormatting.GetText(m_Value.AsLong);
 
-			TextLayout.Draw(p.Graphics, Font, new SolidBrush(ForeColor), s, p.DrawRectangle);
+			TextLayout.Draw(p.Graphics, Font, p.Brush(ForeColor), s, p.DrawRectangle);
 		}
 		#endregion
 	}

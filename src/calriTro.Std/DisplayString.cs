@@ -37,7 +37,7 @@ namespace Solvonex.Instrumentation.Standard
 
 		~DisplayString()
 		{
-			Dispose();
+			Dispose(false);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -197,7 +197,7 @@ namespace Solvonex.Instrumentation.Standard
 			// String to draw
 			string s = Value.AsString;
 
-			TextLayout.Draw(p.Graphics, Font, new SolidBrush(ForeColor), s, p.DrawRectangle);
+			TextLayout.Draw(p.Graphics, Font, p.Brush(ForeColor), s, p.DrawRectangle);
 		}
 		#endregion
 	}

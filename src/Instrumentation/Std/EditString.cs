@@ -23,7 +23,7 @@ namespace Solvonex.Instrumentation.Standard
     {
         #region Destructor
 
-        ~EditString() { Dispose(); }
+        ~EditString() { Dispose(false); }
 
         #endregion
 

@@ -34,7 +34,7 @@ public class SevenSegmentBinary : Classes.SevenSegmentBase
     ~SevenSegmentBinary()
     {
 
-        base.Dispose();
+        Dispose(false);
         //End Sub
     }
     //Finalize

@@ -49,7 +49,7 @@ namespace Solvonex.Instrumentation.Standard
 		/// </summary>
 		~LedSpiral()
 		{
-			Dispose();
+			Dispose(false);
 		}
 
 		#region Destructor

@@ -43,7 +43,7 @@ namespace Solvonex.Instrumentation.Standard
 
         ~Odometer()
         {
-            Dispose();
+            Dispose(false);
         }
 
         protected override void Dispose(bool disposing)
@@ -331,18 +331,25 @@ namespace Solvonex.Instrumentation.Standard
 
             while (valueString.Length < Digits.Count)
             {
-                valueString = '0' + valueString;
+                valueString = valueString.Insert(valueString[0] == '-' ? 1 : 0, "0");
             }
 
             bool shiftEnable = true;
 
-            float fraction = (float)Math2.Fraction((Value.AsDouble * Math.Pow(10, Tenths.Count)));
+            float fraction = (float)Math2.Fraction(Math.Abs(Value.AsDouble * Math.Pow(10, Tenths.Count)));
 
             for (int i = 0; i < Digits.Count; i++)
             {
                 drawString = valueString.Substring(valueString.Length - 1 - i, 1);
 
                 RectangleF drawRectangle = new RectangleF(p.Right - (i + 1) * digitWidth, p.Top, digitWidth, p.Height);
+
+                // The sign of a negative value stands still before the digits
+                if (drawString == "-")
+                {
+                    p.Graphics.DrawString(drawString, Font, p.Brush(Digits.ForeColor), drawRectangle, drawStringFormat);
+                    continue;
+                }
 
 		        number = Convert.ToInt32(drawString, System.Globalization.CultureInfo.InvariantCulture);
 
@@ -398,6 +405,7 @@ namespace Solvonex.Instrumentation.Standard
                 p.Graphics.DrawString(downString, Font, textBrush, drawRectangle, drawStringFormat);
             }
         
+            drawStringFormat.Dispose();
             p.Reset();
 	        DrawDigitBorders(p, digitWidth);
         }

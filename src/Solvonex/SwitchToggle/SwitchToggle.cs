@@ -74,7 +74,7 @@ namespace Solvonex.Instrumentation.Standard
 		/// </summary>
 		~SwitchToggle()
 		{
-			Dispose();
+			Dispose(false);
 		}
 
 		
@@ -294,7 +294,10 @@ namespace Solvonex.Instrumentation.Standard
 			if (UIControl.MouseControlStyle == MouseControlStyleSwitchToggle.DragToDestination)
             {
                 if (m_DragDestRect.Contains(e.X, e.Y))
+                {
+                    IsMouseDown = false;
     				Value.AsBoolean = !Value.AsBoolean;
+                }
             }
 		}
 

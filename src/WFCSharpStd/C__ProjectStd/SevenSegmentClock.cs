@@ -41,7 +41,7 @@ namespace Solvonex.Instrumentation.Standard {
         }
 
         ~SevenSegmentClock() {
-            Dispose();
+            Dispose(false);
         }
         #endregion
 

@@ -34,7 +34,7 @@ namespace Solvonex.Instrumentation.Standard {
     } // Constructor
 
     ~SwitchLed() {
-      Dispose();
+      Dispose(false);
 
     } // Destructor
 

@@ -47,7 +47,7 @@ namespace Solvonex.Instrumentation.Standard
 
         ~SwitchRotary()
         {
-            Dispose();
+            Dispose(false);
         }
 
         protected override void Dispose(bool disposing)

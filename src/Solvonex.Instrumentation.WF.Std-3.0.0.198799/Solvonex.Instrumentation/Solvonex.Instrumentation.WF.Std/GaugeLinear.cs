@@ -43,7 +43,7 @@ namespace Solvonex.Instrumentation.Standard
 
         ~GaugeLinear()
         {
-            Dispose();
+            Dispose(false);
         }
 
         protected override void Dispose(bool disposing)

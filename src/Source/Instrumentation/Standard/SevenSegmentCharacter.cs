@@ -42,7 +42,7 @@ namespace Solvonex.Instrumentation.Standard
         /// </summary>
         ~SevenSegmentCharacter()
             {
-            Dispose();
+            Dispose(false);
             }
 
         /// <summary>

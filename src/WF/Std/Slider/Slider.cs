@@ -29,7 +29,7 @@ namespace Solvonex.Instrumentation.Standard
         }
         ~Slider()
         {
-            this.Dispose();
+            this.Dispose(false);
         }
         protected override void Dispose(bool disposing)
         {

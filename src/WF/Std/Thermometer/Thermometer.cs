@@ -37,7 +37,7 @@ namespace Solvonex.Instrumentation.Standard
 
 		~Thermometer()
 		{
-			Dispose();
+			Dispose(false);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -49,7 +49,7 @@ namespace Solvonex.Instrumentation.Standard
 
         ~SevenSegmentInteger()
         {
-            Dispose();
+            Dispose(false);
         }
 
         protected override void Dispose(bool disposing)

@@ -185,6 +185,7 @@ namespace Solvonex.Classes {
 
 			set{
  
+				m_DefaultReadBack=value;
 				if(m_SubClassList!=null){
             
 					foreach(ISubClassBase c in m_SubClassList){

@@ -33,7 +33,7 @@ namespace Solvonex.Instrumentation.Standard {
 		}
 
 		~DisplayDouble(){
-			this.Dispose();
+			this.Dispose(false);
 		}
 
 		protected override void Dispose(bool disposing){
@@ -256,7 +256,7 @@ namespace Solvonex.Instrumentation.Standard {
 		protected override void DoPaint(PaintArgs p) {
 
 			string txt=TextFormatting.GetText(this.m_Value.AsDouble);
-			TextLayout.Draw(p.Graphics, this.Font, new SolidBrush(this.ForeColor), txt, p.DrawRectangle);
+			TextLayout.Draw(p.Graphics, this.Font, p.Brush(this.ForeColor), txt, p.DrawRectangle);
 
 		}
 

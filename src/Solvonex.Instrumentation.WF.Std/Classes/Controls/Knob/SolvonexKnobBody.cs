@@ -202,6 +202,7 @@ namespace Solvonex.Classes
             pgb.CenterPoint = Math2.ToRotatedPoint(d, this.Radius * 0.67f, centerPoint);
             p.Graphics.FillPath(pgb, gp);
             pgb.Dispose();
+            gp.Dispose();
 
             p.Graphics.DrawEllipse(p.Pen(p.FaceColorFlat), r1);
         }
@@ -228,6 +229,7 @@ namespace Solvonex.Classes
             pgb.CenterPoint = Math2.ToRotatedPoint(d,this.Radius * 1.414,centerPoint); 
             p.Graphics.FillPath(pgb, gp);
             pgb.Dispose();
+            gp.Dispose();
 
             Single r = this.Radius - this.EdgeWidth;
             r1 = new RectangleF(

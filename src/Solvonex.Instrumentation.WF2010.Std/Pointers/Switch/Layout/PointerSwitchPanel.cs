@@ -213,6 +213,7 @@ namespace Solvonex.Classes
 
 			p.Graphics.Restore(state);
 			p.Graphics.ResetClip();
+			innerPath.Dispose();
 
             if (ControlBase.Focused)
             {

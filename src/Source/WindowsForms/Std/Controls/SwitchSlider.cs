@@ -52,7 +52,7 @@ public class SwitchSlider : ControlBase
 
 	~SwitchSlider()
 		{
-		Dispose();
+		Dispose(false);
 		}
 
 	protected override void Dispose(bool disposing)
@@ -161,6 +161,7 @@ public class SwitchSlider : ControlBase
 				W = Math.Max(W, GR.MeasureString(Items[Index].Text, ScaleDisplay.TextInactiveFont, 0, SF).Width);
 				}
 			GR.Dispose();
+			SF.Dispose();
 			Width += (int)Math.Ceiling(W);
 			}
 		else
@@ -289,7 +290,7 @@ public class SwitchSlider : ControlBase
 		{
 		int Index;
 		int BlockSize;
-		BlockSize = m_ScaleHeight / Math.Max(1, Items.Count - 1);
+		BlockSize = Math.Max(1, m_ScaleHeight / Math.Max(1, Items.Count - 1));
 
 		Index = (m_ScaleBottom - e.Y + BlockSize / 2) / BlockSize;
 		if(Index < 0) Index = 0;
@@ -323,7 +324,7 @@ public class SwitchSlider : ControlBase
 			{
 			int Index;
 			int BlockSize;
-			BlockSize = m_ScaleHeight / Math.Max(1, Items.Count - 1);
+			BlockSize = Math.Max(1, m_ScaleHeight / Math.Max(1, Items.Count - 1));
 
 			Index = m_MouseDownIndex + (m_MouseDownY - e.Y) / BlockSize;
 			if(Index < 0) Index = 0;
@@ -537,6 +538,7 @@ public class SwitchSlider : ControlBase
 				p.Graphics.DrawString(Items[Ind].Text, F, p.Brush(C), R, SF);
 				}
 			}
+		SF.Dispose();
 
 		if(UIControl.FocusRectangleShow && Focused)
 			{

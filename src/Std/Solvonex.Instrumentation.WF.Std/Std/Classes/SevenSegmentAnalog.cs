@@ -39,7 +39,7 @@ namespace Solvonex.Instrumentation.Standard
 
 		~SevenSegmentAnalog()
 		{
-			Dispose();
+			Dispose(false);
 		}
 
 		protected override void Dispose( bool disposing )

@@ -27,7 +27,7 @@ namespace Solvonex.Instrumentation.Standard
 
         ~EditInteger()
         {
-            base.Dispose();
+            Dispose(false);
         }
 
         protected override void Dispose(bool disposing)

@@ -47,7 +47,7 @@ namespace Solvonex.Instrumentation.Standard
     ~SevenSegmentHexadecimal()
     {
 
-      Dispose();
+      Dispose(false);
 
     }//~SevenSegmentHexadecimal
 

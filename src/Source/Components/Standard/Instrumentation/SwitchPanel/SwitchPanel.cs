@@ -54,7 +54,7 @@ namespace Solvonex.Instrumentation.Standard
 
         ~SwitchPanel()
         {
-            Dispose();
+            Dispose(false);
         }
 
         //--------------------------------------------------------------------

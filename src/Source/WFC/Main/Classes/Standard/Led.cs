@@ -43,7 +43,7 @@ namespace Solvonex.Instrumentation.Standard
 			}
 		~Led()
 			{
-            Dispose();
+            Dispose(false);
 			}
         /// <summary>
         /// Dispose of led and its license

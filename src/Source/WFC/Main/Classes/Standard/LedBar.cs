@@ -50,7 +50,7 @@ namespace Solvonex.Instrumentation.Standard
 			}
         ~LedBar()
             {
-            Dispose();
+            Dispose(false);
             }
         /// <summary>
         /// Dispose of led bar and its license

@@ -51,7 +51,7 @@ namespace Solvonex.Instrumentation.Standard
 		~EditDouble()
 		{
 			// Dispose of the control
-			Dispose();
+			Dispose(false);
 		}
 
         /// <summary>
