@@ -196,6 +196,7 @@ namespace Solvonex.Tests
 				SetExpression(manager, value, Target);
 				return new CodeStatementCollection(new CodeStatement[] {
 					new CodeAssignStatement(Target, new CodeObjectCreateExpression(typeof(ModeComboBox))),
+					new CodeAssignStatement(new CodePropertyReferenceExpression(Target, "Location"), new CodeObjectCreateExpression(typeof(Point), new CodePrimitiveExpression(3), new CodePrimitiveExpression(3))),
 					new CodeAssignStatement(new CodePropertyReferenceExpression(Target, "Name"), new CodePrimitiveExpression("mode1")) });
 			}
 			public ContextStack Context { get { return m_Context; } }
@@ -226,7 +227,7 @@ namespace Solvonex.Tests
 					CodeExpressionStatement call = code[i] as CodeExpressionStatement;
 					lines[i] = call == null ? code[i].GetType().Name : ((CodeMethodInvokeExpression)call.Expression).Method.MethodName;
 				}
-				Assert.Equal(new[] { "CodeAssignStatement", "LoadingBegin", "CodeAssignStatement", "LoadingEnd" }, lines);
+				Assert.Equal(new[] { "CodeAssignStatement", "LoadingBegin", "CodeAssignStatement", "CodeAssignStatement", "LoadingEnd" }, lines);
 			}
 		}
 	}

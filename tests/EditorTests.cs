@@ -19,5 +19,15 @@ namespace Solvonex.Tests
 			TestUi.Edit(editor, ui, f => TestUi.Find<CheckBox>(f, "KeyboardEnabledCheckBox").Checked = true, true);
 			Assert.True(ui.KeyboardEnabled);
 		}
+
+		[Fact]
+		public void AnEnumIsListedSoThatTheIndexIsTheValueAndAGapInItsValuesByNumber()
+		{
+			ComboBox combo = new ComboBox();
+			new PlugInStandard().LoadEnums(typeof(AnchorStyles), combo);
+			Assert.Equal(9, combo.Items.Count);
+			Assert.Equal("Bottom", combo.Items[(int)AnchorStyles.Bottom]);
+			Assert.Equal("3", combo.Items[3]);
+		}
 	}
 }

@@ -122,6 +122,12 @@ namespace Solvonex.Tests
 				((IBevel)bevel).Draw(p, Color.Gray, System.Windows.Forms.Orientation.Vertical);
 				Assert.Equal(PaintArgs.Darken4(Color.Gray).ToArgb(), bmp.GetPixel(20, 10).ToArgb());
 				Assert.Equal(p.DrawRectangle, new RectangleF(10, 10, 20, 20));
+
+				p.Color = Color.Red;
+				p.Inflate(-2, -2);
+				p.Reset();
+				Assert.Equal(p.DrawRectangle, new RectangleF(10, 10, 20, 20));
+				Assert.True(p.Color.IsEmpty);
 			}
 		}
 

@@ -178,6 +178,10 @@ namespace Solvonex.Tests
 				TestUi.Edit(new SwitchRotaryUITypeEditor(), s, items, true);
 				Assert.Equal(2, s.Items.Count);
 				Assert.Equal("B", s.Items[1].Text);
+				s.Items[0].Text = "";
+				TestUi.Edit(new SwitchRotaryUITypeEditor(), s, null, true);
+				Assert.Equal(2, s.Items.Count);
+				Assert.Equal("B", s.Items[1].Text);
 
 				TestUi.Edit(new PointerSwitchRotaryUITypeEditor(), s.Pointer, f => TestUi.Find<NumericUpDown>(f, "LengthNumericUpDown").Value = 30, true);
 				Assert.Equal(30, s.Pointer.Length);

@@ -12,17 +12,21 @@ namespace Solvonex.Design
   {
   public class LabelDesigner : ControlDesigner
     {
+    private DesignerVerbCollection m_Verbs;
     public override DesignerVerbCollection Verbs
       {
       get
         {
+        if( m_Verbs != null )
+          return m_Verbs;
         DesignerVerb[] verbs = new DesignerVerb[] { new DesignerVerb( "Editor (Custom)", new EventHandler( this.EditorCustom ) ),
                                                     new DesignerVerb( "Align Left",        new EventHandler( this.OnAlignLeft ) ),
                                                     new DesignerVerb( "Align Right",       new EventHandler( this.OnAlignRight ) ),
                                                     new DesignerVerb( "Align Top",         new EventHandler( this.OnAlignTop ) ),
                                                     new DesignerVerb( "Align Bottom",      new EventHandler( this.OnAlignBottom ) ) };
         
-        return new DesignerVerbCollection( verbs );
+        m_Verbs = new DesignerVerbCollection( verbs );
+        return m_Verbs;
         }
       }
     private void EditorCustom(object sender, EventArgs e)
@@ -31,10 +35,10 @@ namespace Solvonex.Design
       }
     protected override void OnContextMenu( int x, int y )
       {
-      Verbs[ 0 ].Enabled = ( ( Label )Component ).FocusControl == null ? false : true;
       Verbs[ 1 ].Enabled = ( ( Label )Component ).FocusControl == null ? false : true;
       Verbs[ 2 ].Enabled = ( ( Label )Component ).FocusControl == null ? false : true;
       Verbs[ 3 ].Enabled = ( ( Label )Component ).FocusControl == null ? false : true;
+      Verbs[ 4 ].Enabled = ( ( Label )Component ).FocusControl == null ? false : true;
 
       base.OnContextMenu( x, y );
       }

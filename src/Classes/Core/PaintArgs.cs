@@ -87,6 +87,7 @@ namespace Solvonex.Classes
 		public void Reset()
 		{
 			ResetRectangle();
+			m_Color = Color.Empty;
 		}
 
 		public void ResetRectangle()

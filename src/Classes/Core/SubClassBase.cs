@@ -185,7 +185,7 @@ namespace Solvonex.Classes
 		/// </summary>
 		protected void DoPropertyChange(object sender, string propertyName)
 		{
-			if (m_Creating || m_SettingDefaults)
+			if (Creating || SettingDefaults)
 			{
 				return;
 			}

@@ -73,10 +73,7 @@ namespace Solvonex.Design
 			items.Clear();
 			foreach (string line in ItemsEditMultiLine.Lines)
 			{
-				if (line.Length > 0)
-				{
-					items.Add(line);
-				}
+				items.Add(line);
 			}
 		}
 	}

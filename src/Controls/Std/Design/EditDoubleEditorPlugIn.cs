@@ -71,7 +71,7 @@ namespace Solvonex.Design
             this.MaxLengthNumericUpDown.Location = new Point(0x128, 2);
             NumericUpDown maximum = this.MaxLengthNumericUpDown;
             int[] bits = new int[4];
-            bits[2] = -2147483648;
+            bits[0] = int.MaxValue;
             maximum.Maximum = new decimal(bits);
             this.MaxLengthNumericUpDown.Name = "MaxLengthNumericUpDown";
             this.MaxLengthNumericUpDown.Size = new System.Drawing.Size(0x38, 20);

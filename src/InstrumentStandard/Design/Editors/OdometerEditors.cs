@@ -115,6 +115,7 @@ namespace Solvonex.Design
       // 
       // RotationComboBox
       // 
+      this.RotationComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
       this.RotationComboBox.Location = new System.Drawing.Point(312, 64);
       this.RotationComboBox.Name = "RotationComboBox";
       this.RotationComboBox.Size = new System.Drawing.Size(121, 21);

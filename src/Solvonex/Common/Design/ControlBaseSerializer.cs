@@ -54,7 +54,7 @@ namespace Solvonex.Design
 				return true;
 			}
 			CodeAssignStatement assign = statement as CodeAssignStatement;
-			return assign != null && assign.Right is CodeObjectCreateExpression;
+			return assign != null && !(assign.Left is CodePropertyReferenceExpression) && assign.Right is CodeObjectCreateExpression;
 		}
 	}
 }

@@ -106,7 +106,7 @@ namespace Solvonex.Design
 			}
 			for (int i = 0; i < count; i++)
 			{
-				comboBox.Items.Add(Enum.GetName(enumType, i));
+				comboBox.Items.Add(Enum.GetName(enumType, i) ?? i.ToString());
 			}
 		}
 

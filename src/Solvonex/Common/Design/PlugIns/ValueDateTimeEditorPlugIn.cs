@@ -63,7 +63,7 @@ namespace Solvonex.Design
         {
             ValueDateTime value = Value as ValueDateTime;
 
-            AsDateTimePicker.Value = value.AsDateTime < AsDateTimePicker.MinDate ? AsDateTimePicker.MinDate : value.AsDateTime;
+            AsDateTimePicker.Value = value.AsDateTime < AsDateTimePicker.MinDate ? AsDateTimePicker.MinDate : value.AsDateTime > AsDateTimePicker.MaxDate ? AsDateTimePicker.MaxDate : value.AsDateTime;
         }
 
         public override void Download()

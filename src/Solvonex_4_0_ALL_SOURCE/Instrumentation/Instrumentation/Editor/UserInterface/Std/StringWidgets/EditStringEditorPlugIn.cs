@@ -85,9 +85,9 @@ namespace Solvonex.Design
 			// 
 			this.MaxLengthNumericUpDown.Location = new System.Drawing.Point(296, 0);
 			this.MaxLengthNumericUpDown.Maximum = new decimal(new int[] {
+																			2147483647,
 																			0,
 																			0,
-																			-2147483648,
 																			0});
 			this.MaxLengthNumericUpDown.Name = "MaxLengthNumericUpDown";
 			this.MaxLengthNumericUpDown.Size = new System.Drawing.Size(57, 20);
