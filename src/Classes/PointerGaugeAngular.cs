@@ -261,12 +261,12 @@ namespace Solvonex.Classes
 
       if (Style == PointerStyleGaugeAngular.Line)
       {
-        p.Graphics.DrawLine(p.Pen(Color), display.CenterPoint, display.GetScalePoint(z, (Single)(display.Radius - Margin)));
+        p.Graphics.DrawLine(p.Pen(Color), display.CenterPoint, display.GetScalePoint(z, display.Radius - Margin));
       }
       else if (Style == PointerStyleGaugeAngular.Triangle)
       {
         Point[] p3 = new Point[3];
-          p3[0] = display.GetScalePoint(z, (Single)(display.Radius - Margin));
+          p3[0] = display.GetScalePoint(z, display.Radius - Margin);
           p3[1] = Math2.ToRotatedPoint(range.ValueToAngle(z) + 90, Size, display.CenterPoint);
           p3[2] = Math2.ToRotatedPoint(range.ValueToAngle(z) - 90, Size, display.CenterPoint);
 
@@ -275,8 +275,8 @@ namespace Solvonex.Classes
       else if (Style == PointerStyleGaugeAngular.Arrow)
       {
         Point[] p4 = new Point[3];
-          p4[0] = display.GetScalePoint(z, (Single)(display.Radius - Margin));
-        Point ptmp = display.GetScalePoint(z, (Single)(display.Radius - 2 * Size - Margin));
+          p4[0] = display.GetScalePoint(z, display.Radius - Margin);
+        Point ptmp = display.GetScalePoint(z, display.Radius - 2 * Size - Margin);
           p4[1] = Math2.ToRotatedPoint(range.ValueToAngle(z) + 90, Size, ptmp);
           p4[2] = Math2.ToRotatedPoint(range.ValueToAngle(z) - 90, Size, ptmp);
 
@@ -285,9 +285,9 @@ namespace Solvonex.Classes
       else if (Style == PointerStyleGaugeAngular.ArrowLine)
       {
         Point[] p3 = new Point[3];
-        p.Graphics.DrawLine(p.Pen(Color), display.CenterPoint, display.GetScalePoint(z, (Single)(display.Radius - Margin)));
-        p3[0] = display.GetScalePoint(z, (Single)(display.Radius - Margin));
-        Point ptmp = display.GetScalePoint(z, (Single)(display.Radius - 2 * Size - Margin));
+        p.Graphics.DrawLine(p.Pen(Color), display.CenterPoint, display.GetScalePoint(z, display.Radius - Margin));
+        p3[0] = display.GetScalePoint(z, display.Radius - Margin);
+        Point ptmp = display.GetScalePoint(z, display.Radius - 2 * Size - Margin);
           p3[1] = Math2.ToRotatedPoint(range.ValueToAngle(z) + 90, Size, ptmp);
           p3[2] = Math2.ToRotatedPoint(range.ValueToAngle(z) - 90, Size, ptmp);
 
