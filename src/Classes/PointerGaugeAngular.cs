@@ -257,39 +257,39 @@ namespace Solvonex.Classes
         return;
       }
 
-      Double z = display.ValueClamped(Value.AsDouble);
+      Double value = display.ValueClamped(Value.AsDouble);
 
       if (Style == PointerStyleGaugeAngular.Line)
       {
-        p.Graphics.DrawLine(p.Pen(Color), display.CenterPoint, display.GetScalePoint(z, display.Radius - Margin));
+        p.Graphics.DrawLine(p.Pen(Color), display.CenterPoint, display.GetScalePoint(value, display.Radius - Margin));
       }
       else if (Style == PointerStyleGaugeAngular.Triangle)
       {
         Point[] p3 = new Point[3];
-          p3[0] = display.GetScalePoint(z, display.Radius - Margin);
-          p3[1] = Math2.ToRotatedPoint(range.ValueToAngle(z) + 90, Size, display.CenterPoint);
-          p3[2] = Math2.ToRotatedPoint(range.ValueToAngle(z) - 90, Size, display.CenterPoint);
+          p3[0] = display.GetScalePoint(value, display.Radius - Margin);
+          p3[1] = Math2.ToRotatedPoint(range.ValueToAngle(value) + 90, Size, display.CenterPoint);
+          p3[2] = Math2.ToRotatedPoint(range.ValueToAngle(value) - 90, Size, display.CenterPoint);
 
         p.Graphics.FillPolygon(p.Brush(Color), p3);
       }
       else if (Style == PointerStyleGaugeAngular.Arrow)
       {
-        Point[] p4 = new Point[3];
-          p4[0] = display.GetScalePoint(z, display.Radius - Margin);
-        Point ptmp = display.GetScalePoint(z, display.Radius - 2 * Size - Margin);
-          p4[1] = Math2.ToRotatedPoint(range.ValueToAngle(z) + 90, Size, ptmp);
-          p4[2] = Math2.ToRotatedPoint(range.ValueToAngle(z) - 90, Size, ptmp);
+        Point[] p3 = new Point[3];
+          p3[0] = display.GetScalePoint(value, display.Radius - Margin);
+        Point arrowBase = display.GetScalePoint(value, display.Radius - 2 * Size - Margin);
+          p3[1] = Math2.ToRotatedPoint(range.ValueToAngle(value) + 90, Size, arrowBase);
+          p3[2] = Math2.ToRotatedPoint(range.ValueToAngle(value) - 90, Size, arrowBase);
 
-        p.Graphics.FillPolygon(p.Brush(Color), p4);
+        p.Graphics.FillPolygon(p.Brush(Color), p3);
       }
       else if (Style == PointerStyleGaugeAngular.ArrowLine)
       {
         Point[] p3 = new Point[3];
-        p.Graphics.DrawLine(p.Pen(Color), display.CenterPoint, display.GetScalePoint(z, display.Radius - Margin));
-        p3[0] = display.GetScalePoint(z, display.Radius - Margin);
-        Point ptmp = display.GetScalePoint(z, display.Radius - 2 * Size - Margin);
-          p3[1] = Math2.ToRotatedPoint(range.ValueToAngle(z) + 90, Size, ptmp);
-          p3[2] = Math2.ToRotatedPoint(range.ValueToAngle(z) - 90, Size, ptmp);
+        p.Graphics.DrawLine(p.Pen(Color), display.CenterPoint, display.GetScalePoint(value, display.Radius - Margin));
+        p3[0] = display.GetScalePoint(value, display.Radius - Margin);
+        Point arrowBase = display.GetScalePoint(value, display.Radius - 2 * Size - Margin);
+          p3[1] = Math2.ToRotatedPoint(range.ValueToAngle(value) + 90, Size, arrowBase);
+          p3[2] = Math2.ToRotatedPoint(range.ValueToAngle(value) - 90, Size, arrowBase);
 
         p.Graphics.FillPolygon(p.Brush(Color), p3);
       }
