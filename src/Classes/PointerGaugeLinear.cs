@@ -289,21 +289,21 @@ namespace Solvonex.Classes
 			Point[] points;
 			float edge = display.EdgeRef;
 			float pos = display.ValueToPixels (Value.AsDouble);
-			Single y;
+			Single offset;
 			Int32 length = display.TickMajor.Length;
 			if (Style == Solvonex.Types.PointerStyleGauge.Pointer)
         	{
 				if (display.Direction == SideDirection.Left)
 				{
-					y = length - 2 * Size - Margin;
-					p.DrawRectangle = new RectangleF (edge + y, pos - Size / 2f, 2 * Size, Size);
+					offset = length - 2 * Size - Margin;
+					p.DrawRectangle = new RectangleF (edge + offset, pos - Size / 2f, 2 * Size, Size);
 					points = Shapes.GetPointerPoints (p, Solvonex.Types.Direction.East);
 					p.Graphics.FillPolygon (p.Brush(Color), points);
 				}
 				else
 				{
-					y = length - Margin - 1;
-					p.DrawRectangle = new RectangleF (edge - y, pos - Size / 2f, 2 * Size, Size);
+					offset = length - Margin - 1;
+					p.DrawRectangle = new RectangleF (edge - offset, pos - Size / 2f, 2 * Size, Size);
 					points = Shapes.GetPointerPoints (p, Solvonex.Types.Direction.DownLeft);
 					p.Graphics.FillPolygon (p.Brush(Color), points);
 				}
@@ -312,15 +312,15 @@ namespace Solvonex.Classes
 			{
 				if (display.Direction == SideDirection.Left)
 				{
-					y = length - Size - Margin;
-					p.DrawRectangle = new RectangleF (edge + y, pos - Size / 2f, Size, Size);
+					offset = length - Size - Margin;
+					p.DrawRectangle = new RectangleF (edge + offset, pos - Size / 2f, Size, Size);
 					points = Shapes.GetTrianglePoints (p, Solvonex.Types.Direction.East);
 					p.Graphics.FillPolygon (p.Brush(Color), points);
 				}
 				else
 				{
-					y = length - Margin - 1;
-					p.DrawRectangle = new RectangleF (edge - y, pos - Size / 2f, Size, Size);
+					offset = length - Margin - 1;
+					p.DrawRectangle = new RectangleF (edge - offset, pos - Size / 2f, Size, Size);
 					points = Shapes.GetTrianglePoints (p, Solvonex.Types.Direction.DownLeft);
 					p.Graphics.FillPolygon (p.Brush(Color), points);
 				}
