@@ -204,7 +204,7 @@ namespace Solvonex.Classes
 			System.Drawing.Point p2;
 			System.Drawing.Point[] points = new System.Drawing.Point[4];
 
-			double[] da1 = new double[4];
+			double[] edgeAngles = new double[4];
 
 
 			if (mouseDown)
@@ -216,10 +216,10 @@ namespace Solvonex.Classes
 				cFill = Color;
 			}
 
-			da1[0] = Math2.AngleNormalized((270 + angle + p.RotationAngle));
-			da1[1] = Math2.AngleNormalized((0 + angle + p.RotationAngle));
-			da1[2] = Math2.AngleNormalized((90 + angle + p.RotationAngle));
-			da1[3] = Math2.AngleNormalized((180 + angle + p.RotationAngle));
+			edgeAngles[0] = Math2.AngleNormalized((270 + angle + p.RotationAngle));
+			edgeAngles[1] = Math2.AngleNormalized((0 + angle + p.RotationAngle));
+			edgeAngles[2] = Math2.AngleNormalized((90 + angle + p.RotationAngle));
+			edgeAngles[3] = Math2.AngleNormalized((180 + angle + p.RotationAngle));
 
 			point1 = Math2.ToRotatedPoint(angle - 180, Length / 2, centerPoint);
 			point2 = Math2.ToRotatedPoint(angle, Length / 2, centerPoint);
@@ -232,10 +232,10 @@ namespace Solvonex.Classes
 			p.Graphics.FillPolygon(p.Brush(cFill), points);
 
 
-			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, da1[0])), points[1], points[0]);
-			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, da1[1])), points[2], points[1]);
-			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, da1[2])), points[3], points[2]);
-			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, da1[3])), points[0], points[3]);
+			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, edgeAngles[0])), points[1], points[0]);
+			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, edgeAngles[1])), points[2], points[1]);
+			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, edgeAngles[2])), points[3], points[2]);
+			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, edgeAngles[3])), points[0], points[3]);
 
             p.Graphics.DrawLine(p.Pen(System.Drawing.Color.Black), p1, p2);
 		}
@@ -246,7 +246,7 @@ namespace Solvonex.Classes
 			System.Drawing.Point point1;
 			System.Drawing.Point point2;
 			System.Drawing.Point[] points = new System.Drawing.Point[5];
-			double[] da1 = new double[5];
+			double[] edgeAngles = new double[5];
 
 
 			if (mouseDown)
@@ -257,11 +257,11 @@ namespace Solvonex.Classes
 			{
 				cFill = Color;
 			}
-			da1[0] = Math2.AngleNormalized((270 + angle + p.RotationAngle));
-			da1[1] = Math2.AngleNormalized((0 + angle + p.RotationAngle));
-			da1[2] = Math2.AngleNormalized((90 + angle + p.RotationAngle));
-			da1[3] = Math2.AngleNormalized((180 + angle + p.RotationAngle));
-			da1[4] = Math2.AngleNormalized((180 + angle + p.RotationAngle));
+			edgeAngles[0] = Math2.AngleNormalized((270 + angle + p.RotationAngle));
+			edgeAngles[1] = Math2.AngleNormalized((0 + angle + p.RotationAngle));
+			edgeAngles[2] = Math2.AngleNormalized((90 + angle + p.RotationAngle));
+			edgeAngles[3] = Math2.AngleNormalized((180 + angle + p.RotationAngle));
+			edgeAngles[4] = Math2.AngleNormalized((180 + angle + p.RotationAngle));
 
 			point1 = Math2.ToRotatedPoint(angle - 180, Length / 2, centerPoint);
 			point2 = Math2.ToRotatedPoint(angle, Length / 2 - (Width / 2), centerPoint);
@@ -273,11 +273,11 @@ namespace Solvonex.Classes
 
 			p.Graphics.FillPolygon(p.Brush(cFill), points);
 
-			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, da1[0])), points[1], points[0]);
-			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, da1[1])), points[2], points[1]);
-			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, da1[2])), points[3], points[2]);
-			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, da1[3])), points[4], points[3]);
-			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, da1[4])), points[0], points[4]);
+			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, edgeAngles[0])), points[1], points[0]);
+			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, edgeAngles[1])), points[2], points[1]);
+			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, edgeAngles[2])), points[3], points[2]);
+			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, edgeAngles[3])), points[4], points[3]);
+			p.Graphics.DrawLine(p.Pen(this.GetAngleShadowColor(p, edgeAngles[4])), points[0], points[4]);
 		}
 
 		private void Draw(PaintArgs p, System.Drawing.Point centerPoint, float angle, bool mouseDown)
