@@ -30,18 +30,18 @@ namespace Solvonex.Instrumentation.Standard
         public event ValueDoubleEventHandler ValueChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { n = (Solvonex.Delegates.ValueDoubleEventHandler)(n + value); }
+            add { n = n + value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { n = (Solvonex.Delegates.ValueDoubleEventHandler)(n - value); }
+            remove { n = n - value; }
         }
         
         [Category("Solvonex")]
         public event ValueDoubleEventHandler ValueBeforeChange
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { o = (Solvonex.Delegates.ValueDoubleEventHandler)(o + value); }
+            add { o = o + value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { o = (Solvonex.Delegates.ValueDoubleEventHandler)(o - value); }
+            remove { o = o - value; }
         }
 
         
@@ -69,7 +69,7 @@ namespace Solvonex.Instrumentation.Standard
             this.m_ScaleDisplay = new ScaleDisplayAngular();
             this.AddSubClass(this.ScaleDisplay);
             this.I_Display = this.ScaleDisplay;
-            (this.I_Display as IScaleDisplay).Range = this.m_ScaleRange;
+            this.I_Display.Range = this.m_ScaleRange;
             this.m_Pointers.ObjectAdded += new AddRemoveObjectEventHandler(this.m_Pointers_ObjectAdded);
             this.m_Pointers.ObjectRemoved += new AddRemoveObjectEventHandler(this.m_Pointers_ObjectRemoved);
         }
@@ -85,8 +85,8 @@ namespace Solvonex.Instrumentation.Standard
             args = new PaintArgs(graphics, base.InnerRectangle, Color.Empty);
             this.I_Display.CenterPoint = new Point(innerWidth / 2, innerHeight / 2);
             this.I_Display.Radius = this.InnerRadius;
-            this.I_Display.HubRadius = (float) this.Hub.Size;
-            (this.I_Display as IScaleDisplay).Generate(args);
+            this.I_Display.HubRadius = this.Hub.Size;
+            this.I_Display.Generate(args);
             graphics.Dispose();
             Size requiredSize = this.I_Display.RequiredSize;
             if (requiredSize.Width > requiredSize.Height)
@@ -174,7 +174,7 @@ namespace Solvonex.Instrumentation.Standard
             args = new PaintArgs(graphics, base.InnerRectangle, Color.Empty);
             this.I_Display.CenterPoint = new Point(innerWidth / 2, innerHeight / 2);
             this.I_Display.Radius = this.InnerRadius;
-            (this.I_Display as IScaleDisplay).Generate(args);
+            this.I_Display.Generate(args);
             Size requiredSize = this.I_Display.RequiredSize;
             int num2 = 0;
             int x = 0;
@@ -182,7 +182,7 @@ namespace Solvonex.Instrumentation.Standard
             {
                 this.I_Display.CenterPoint = new Point(innerWidth / 2, innerHeight / 2);
                 this.I_Display.Radius = num2;
-                (this.I_Display as IScaleDisplay).Generate(args);
+                this.I_Display.Generate(args);
                 requiredSize = this.I_Display.RequiredSize;
                 if ((requiredSize.Width >= innerWidth) || (requiredSize.Height >= innerHeight))
                 {
@@ -246,24 +246,24 @@ namespace Solvonex.Instrumentation.Standard
             }
             this.I_Display.CenterPoint = p.CenterPoint;
             this.I_Display.Radius = this.InnerRadius;
-            this.I_Display.HubRadius = (float) this.Hub.Size;
-            (this.I_Display as IScaleDisplay).Generate(p);
+            this.I_Display.HubRadius = this.Hub.Size;
+            this.I_Display.Generate(p);
             foreach (ColorSection section in this.ColorSections)
             {
                 if (section.Visible)
                 {
-                    double start = (this.I_Display as IScaleDisplay).ValueClamped(section.Start);
-                    double stop = (this.I_Display as IScaleDisplay).ValueClamped(section.Stop);
+                    double start = this.I_Display.ValueClamped(section.Start);
+                    double stop = this.I_Display.ValueClamped(section.Stop);
                     if (start != stop)
                     {
                         double startAngle = this.I_Range.ValueToAngle(start);
                         double stopAngle = this.I_Range.ValueToAngle(stop);
-                        p.DrawGradientArc(section.Color, (float) startAngle, (float) stopAngle, this.I_Display.CenterPoint, this.InnerRadius + this.ScaleDisplay.Margin, ((this.I_Display as IScaleDisplay).TickMajor as IScaleTickBase).Length);
+                        p.DrawGradientArc(section.Color, (float) startAngle, (float) stopAngle, this.I_Display.CenterPoint, this.InnerRadius + this.ScaleDisplay.Margin, this.I_Display.TickMajor.Length);
                     }
                 }
             }
             p.Reset();
-            (this.I_Display as IScaleDisplay).Draw(p);
+            this.I_Display.Draw(p);
             foreach (IPointerGaugeAngular pointer in this.Pointers)
             {
                 pointer.Draw(p, this.I_Display, this.I_Range);

@@ -270,18 +270,18 @@ namespace Solvonex.Instrumentation.Standard
             ScaleDraw.Rectangle = p.DrawRectangleInt;
 
             ///calc proper draw rectangle
-            visibleSelements = (int)((ScaleDraw.SpanPixels + Segments.Separation) / (Segments.Thickness + Segments.Separation)) ;
+            visibleSelements = (ScaleDraw.SpanPixels + Segments.Separation) / (Segments.Thickness + Segments.Separation) ;
             offset           = (ScaleDraw.SpanPixels - (visibleSelements * (Segments.Thickness + Segments.Separation)) + Segments.Separation) / (float)2;
 
             ScaleDraw.OffsetEnds((int)offset);
 
             ///set start rect
-            ScaleDraw.SetStartRectangle(p, (float)Segments.Width, (float)Segments.Thickness, ScaleRange.Reverse);
+            ScaleDraw.SetStartRectangle(p, Segments.Width, Segments.Thickness, ScaleRange.Reverse);
 
 			///for all segments
 			for (int i = 0; i < visibleSelements; i++)
 				{
-                double value = ScaleRange.PercentToValue((double)(i) / (double)(visibleSelements));
+                double value = ScaleRange.PercentToValue((double)i / visibleSelements);
                 p.Color = ColorSections.GetColor(value, Segments.Color);
 
                 bool lit = (value < Value.AsDouble);

@@ -319,7 +319,7 @@ namespace Solvonex.Instrumentation.Standard
             }
             else
             {
-                segmentCount = (Int32)((totalArc + (double)Segments.Separation) / (Segments.Thickness + Segments.Separation));
+                segmentCount = (Int32)((totalArc + Segments.Separation) / (Segments.Thickness + Segments.Separation));
             }
 			if (segmentCount < 2)
 				return;
@@ -336,11 +336,11 @@ namespace Solvonex.Instrumentation.Standard
             {
                 tempInt = segmentCount * (Segments.Thickness + Segments.Separation) - Segments.Separation;
             }
-			angleOn = ScaleRange.Span / ((double)tempInt) * ((double)Segments.Thickness);
-		    double angleChange = ScaleRange.Span / ((double)tempInt) * ((double)(Segments.Thickness + Segments.Separation));
+			angleOn = ScaleRange.Span / tempInt * Segments.Thickness;
+		    double angleChange = ScaleRange.Span / tempInt * (Segments.Thickness + Segments.Separation);
             for (Int32 count = 0; count < segmentCount; count++)
 			{
-				valueOn = ScaleRange.Min + ((double)count) * angleChange;
+				valueOn = ScaleRange.Min + count * angleChange;
 			
 
 				// update led color
