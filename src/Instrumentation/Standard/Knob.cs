@@ -190,8 +190,7 @@ namespace Solvonex.Instrumentation.Standard
 			I_Display.Generate(e);
 
 			g.Dispose();
-			Size s = I_Display.RequiredSize;
-			return s;
+			return I_Display.RequiredSize;
 		}
 
 		protected override void ManualSizeFixup(int innerWidth, int innerHeight)

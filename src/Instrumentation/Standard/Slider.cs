@@ -336,8 +336,7 @@ namespace Solvonex.Instrumentation.Standard
         }
         protected override bool IsInputKey(System.Windows.Forms.Keys keyData)
         {
-            System.Windows.Forms.Keys _e = keyData;
-            switch (_e)
+            switch (keyData)
             {
                 case System.Windows.Forms.Keys.Left:
                     return true;
