@@ -311,7 +311,7 @@ namespace Solvonex.Instrumentation.Standard
 			p.Color = Segments.Color;
 
 			//Calculate Maximum Posible Number of Segmnets around InnerCenter
-            double totalArc = ((double)InnerRadius) * 2 * 3.141592653589793 * ScaleRange.AngleSpan / 360;
+            double totalArc = ((double)InnerRadius) * 2 * Math.PI * ScaleRange.AngleSpan / 360;
 		    Int32 segmentCount;
             if (ScaleRange.AngleSpan == 360)
             {
