@@ -22,26 +22,26 @@ namespace Solvonex.Instrumentation.Standard
         private Solvonex.Classes.IScaleRangeAngular I_Range;
         private ScaleDisplayAngular m_ScaleDisplay;
         private Solvonex.Classes.IScaleDisplayAngular I_Display;
-        private Solvonex.Delegates.ValueDoubleEventHandler n;
-        private Solvonex.Delegates.ValueDoubleEventHandler o;
+        private Solvonex.Delegates.ValueDoubleEventHandler m_ValueChanged;
+        private Solvonex.Delegates.ValueDoubleEventHandler m_ValueBeforeChange;
         
         // Events
         [Category("Solvonex")]
         public event ValueDoubleEventHandler ValueChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { n = n + value; }
+            add { m_ValueChanged = m_ValueChanged + value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { n = n - value; }
+            remove { m_ValueChanged = m_ValueChanged - value; }
         }
         
         [Category("Solvonex")]
         public event ValueDoubleEventHandler ValueBeforeChange
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { o = o + value; }
+            add { m_ValueBeforeChange = m_ValueBeforeChange + value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { o = o - value; }
+            remove { m_ValueBeforeChange = m_ValueBeforeChange - value; }
         }
 
         
@@ -210,17 +210,17 @@ namespace Solvonex.Instrumentation.Standard
         
         private void OnValueChanged(object sender, ValueDoubleEventArgs e)
         {
-            if ((this.n != null))
+            if ((this.m_ValueChanged != null))
             {
-                this.n(this, e);
+                this.m_ValueChanged(this, e);
             }
         }
         
         private void OnValueBeforeChange(object sender, ValueDoubleEventArgs e)
         {
-            if ((this.o != null))
+            if ((this.m_ValueBeforeChange != null))
             {
-                this.o(this, e);
+                this.m_ValueBeforeChange(this, e);
             }
         }
 
