@@ -176,22 +176,22 @@ namespace Solvonex.Instrumentation.Standard
             this.I_Display.Radius = this.InnerRadius;
             this.I_Display.Generate(args);
             Size requiredSize = this.I_Display.RequiredSize;
-            int num2 = 0;
+            int radius = 0;
             int x = 0;
             while ((x < innerWidth))
             {
                 this.I_Display.CenterPoint = new Point(innerWidth / 2, innerHeight / 2);
-                this.I_Display.Radius = num2;
+                this.I_Display.Radius = radius;
                 this.I_Display.Generate(args);
                 requiredSize = this.I_Display.RequiredSize;
                 if ((requiredSize.Width >= innerWidth) || (requiredSize.Height >= innerHeight))
                 {
                     break;
                 }
-                num2 = x;
+                radius = x;
                 x++;
             }
-            this.InnerRadius = num2;
+            this.InnerRadius = radius;
             graphics.Dispose();
             base.ManualSizeFixup(innerWidth, innerHeight);
         }

@@ -406,15 +406,15 @@ namespace Solvonex.Instrumentation.Standard
 			}
 			else if(UIControl.MouseControlStyle == MouseControlStyleKnob.DragToDestination)
 			{
-				double value = Math2.PointToAngle(m_CenterPoint, e.X, e.Y);
-				double angle = m_MouseDownAngle - value;
+				double mouseAngle = Math2.PointToAngle(m_CenterPoint, e.X, e.Y);
+				double angle = m_MouseDownAngle - mouseAngle;
 				if(angle > 200) angle = angle - 360;
 				if(angle < -200) angle = angle + 360;
 				double AngleVal = ScaleRange.ValueToAngle(Value.AsDouble) - angle;
 				double val;
 				val = ScaleRange.AngleToValue(AngleVal);
 				Value.AsDouble = I_Display.ValueClamped(val);
-				m_MouseDownAngle = value;
+				m_MouseDownAngle = mouseAngle;
 			}
 		}
 

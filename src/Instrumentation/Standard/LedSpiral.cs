@@ -324,23 +324,23 @@ namespace Solvonex.Instrumentation.Standard
 			if (segmentCount < 2)
 				return;
 
-			double angleBegin, angleEnd, angleOn, valueOn;
+			double angleBegin, angleEnd, segmentSpan, valueOn;
 			bool on;
 
-            Int32 tempInt;
+            Int32 usedArc;
             if (ScaleRange.AngleSpan == 360)
             {
-                tempInt = segmentCount * (Segments.Thickness + Segments.Separation);
+                usedArc = segmentCount * (Segments.Thickness + Segments.Separation);
             }
             else
             {
-                tempInt = segmentCount * (Segments.Thickness + Segments.Separation) - Segments.Separation;
+                usedArc = segmentCount * (Segments.Thickness + Segments.Separation) - Segments.Separation;
             }
-			angleOn = ScaleRange.Span / tempInt * Segments.Thickness;
-		    double angleChange = ScaleRange.Span / tempInt * (Segments.Thickness + Segments.Separation);
+			segmentSpan = ScaleRange.Span / usedArc * Segments.Thickness;
+		    double segmentStep = ScaleRange.Span / usedArc * (Segments.Thickness + Segments.Separation);
             for (Int32 count = 0; count < segmentCount; count++)
 			{
-				valueOn = ScaleRange.Min + count * angleChange;
+				valueOn = ScaleRange.Min + count * segmentStep;
 			
 
 				// update led color
@@ -348,7 +348,7 @@ namespace Solvonex.Instrumentation.Standard
 
                 on = valueOn < this.Value.AsDouble;
                 angleBegin = ScaleRange.ValueToAngle(valueOn);
-				angleEnd = ScaleRange.ValueToAngle(valueOn + angleOn);
+				angleEnd = ScaleRange.ValueToAngle(valueOn + segmentSpan);
 
 				p.ResetRectangle();
                 Segments.Draw(p, on, (Single)angleBegin, (Single)angleEnd, InnerRadius);

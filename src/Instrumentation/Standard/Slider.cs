@@ -136,10 +136,10 @@ namespace Solvonex.Instrumentation.Standard
                 return System.Drawing.Size.Empty;
             }
             Solvonex.Classes.PaintArgs e;
-            System.Drawing.Graphics p = this.CreateGraphics();
-            e = new Solvonex.Classes.PaintArgs(p, this.InnerRectangle, System.Drawing.Color.Empty);
+            System.Drawing.Graphics g = this.CreateGraphics();
+            e = new Solvonex.Classes.PaintArgs(g, this.InnerRectangle, System.Drawing.Color.Empty);
             I_Display.Generate(e);
-            p.Dispose();
+            g.Dispose();
             System.Drawing.SizeF r = I_Pointer.RequiredSize;
             return new System.Drawing.Size(I_Display.MaxWidth + (int) r.Width, 0);
         }

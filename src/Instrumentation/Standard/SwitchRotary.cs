@@ -376,7 +376,7 @@ namespace Solvonex.Instrumentation.Standard
 
         private int GetNewIndex(MouseEventArgs e)
         {
-            double last = 360.0;
+            double minDistance = 360.0;
             int newIndex = 0;
 
             double distance;
@@ -405,9 +405,9 @@ namespace Solvonex.Instrumentation.Standard
                     distance = 360.0 - distance;
                 }
 
-                if (distance < last)
+                if (distance < minDistance)
                 {
-                    last = distance;
+                    minDistance = distance;
                     newIndex = x;
                 }
             }

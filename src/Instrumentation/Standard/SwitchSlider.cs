@@ -484,7 +484,7 @@ public class SwitchSlider : ControlBase
 
 		if(ScaleDisplay.Visible)
 			{
-			int Width;
+			int X;
 			for(int Ind = 0; Ind < Items.Count; Ind++)
 				{
 				Font F;
@@ -508,33 +508,33 @@ public class SwitchSlider : ControlBase
 				SizeF TextSize = p.Graphics.MeasureString(Items[Ind].Text, F, 0, SF);
 
 				if(ScaleDisplay.Direction == SideDirection.Right)
-					Width = PointerRect.Right + 1;
+					X = PointerRect.Right + 1;
 				else
-					Width = PointerRect.Left - 1;
+					X = PointerRect.Left - 1;
 
 				if(ScaleDisplay.Markers.Style != MarkerStyleLabel.Hidden)
 					{
 					Point P;
 					if(ScaleDisplay.Direction == SideDirection.Right)
 						{
-						P = new Point(Width + ScaleDisplay.Margin + ScaleDisplay.Markers.Size, Y);
+						P = new Point(X + ScaleDisplay.Margin + ScaleDisplay.Markers.Size, Y);
 						}
 					else
 						{
-						P = new Point(Width - ScaleDisplay.Margin - ScaleDisplay.Markers.Size, Y);
+						P = new Point(X - ScaleDisplay.Margin - ScaleDisplay.Markers.Size, Y);
 						}
 					ScaleDisplay.Markers.Draw(p, P, BackColor);
 
 					if(ScaleDisplay.Direction == SideDirection.Right)
-						Width = Width + ScaleDisplay.Margin + 2 * ScaleDisplay.Markers.Size + 1;
+						X = X + ScaleDisplay.Margin + 2 * ScaleDisplay.Markers.Size + 1;
 					else
-						Width = Width + (-ScaleDisplay.Margin - 2 * ScaleDisplay.Markers.Size - 1);
+						X = X + (-ScaleDisplay.Margin - 2 * ScaleDisplay.Markers.Size - 1);
 					}
 				RectangleF R;
 				if(ScaleDisplay.Direction == SideDirection.Right)
-					R = new RectangleF(Width + ScaleDisplay.TextMargin, Y - TextSize.Height / 2, TextSize.Width + 1, TextSize.Height + 1);
+					R = new RectangleF(X + ScaleDisplay.TextMargin, Y - TextSize.Height / 2, TextSize.Width + 1, TextSize.Height + 1);
 				else
-					R = new RectangleF(Width - ScaleDisplay.TextMargin - TextSize.Width, Y - TextSize.Height / 2, TextSize.Width + 1, TextSize.Height + 1);
+					R = new RectangleF(X - ScaleDisplay.TextMargin - TextSize.Width, Y - TextSize.Height / 2, TextSize.Width + 1, TextSize.Height + 1);
 				p.Graphics.DrawString(Items[Ind].Text, F, p.Brush(C), R, SF);
 				}
 			}
