@@ -242,32 +242,32 @@ namespace Solvonex.Instrumentation.Standard
 		/// </summary>
 		protected override void InternalOnKeyPress(System.Windows.Forms.KeyPressEventArgs e)
 		{
-			Boolean l = false;
+			Boolean allowed = false;
 
             if (e.KeyChar >= '0' && e.KeyChar <= '9')
             {
-                l = true;
+                allowed = true;
             }
 
             if (e.KeyChar == '.')
             {
-                l = true;
+                allowed = true;
             }
 
             if (e.KeyChar == '-')
             {
-                l = true;
+                allowed = true;
             }
 
             if (e.KeyChar == (char)(int)(global::System.Windows.Forms.Keys.Back))
             {
-                l = true;
+                allowed = true;
             }
 
             // Allow tab to pass through
 			if (e.KeyChar == ((char)(int)(global::System.Windows.Forms.Keys.Tab)))
 			{
-				l = true;
+				allowed = true;
 			}
 
 
@@ -292,7 +292,7 @@ namespace Solvonex.Instrumentation.Standard
                     e.Handled = true;
                 }
                 else
-                    e.Handled = !l;
+                    e.Handled = !allowed;
             }
 
 		}
@@ -302,40 +302,40 @@ namespace Solvonex.Instrumentation.Standard
 		/// </summary>
 		protected override void UpdateValue()
 		{
-			string l = "";
-			Boolean n;
+			string numberText = "";
+			Boolean isNumberChar;
 
 			for (int i = 0; i <= this.Text.Length - 1; i++)
 			{
-				n = false;
+				isNumberChar = false;
 
                 if (this.Text[i] >= '0' && this.Text[i] <= '9')
                 {
-                    n = true;
+                    isNumberChar = true;
                 }
 
                 if (this.Text[i] == '.')
                 {
-                    n = true;
+                    isNumberChar = true;
                 }
 
                 if (this.Text[i] == '-')
                 {
-                    n = true;
+                    isNumberChar = true;
                 }
 
 				// See if don't use numbers
-				if (n)
+				if (isNumberChar)
 				{
 					// Append the character to our string
-					l += this.Text[i];
+					numberText += this.Text[i];
 				}
 			}
 
             if (this.Text.Length != 0)
             {
                 double d;
-                if (Double.TryParse(l, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out d))
+                if (Double.TryParse(numberText, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out d))
                 {
                     Value.AsDouble = d;
                 }
