@@ -116,53 +116,53 @@ namespace Solvonex.Instrumentation.Standard
 
         protected override void InternalOnKeyPress(KeyPressEventArgs e)
         {
-            bool flag = false;
+            bool allowed = false;
             if (e.KeyChar == '\b')
             {
-                flag = true;
+                allowed = true;
             }
             if (e.KeyChar == '\t')
             {
-                flag = true;
+                allowed = true;
             }
             if (this.TextFormatting.Style == TextFormatIntegerStyle.Decimal)
             {
                 if ((e.KeyChar >= '0') && (e.KeyChar <= '9'))
                 {
-                    flag = true;
+                    allowed = true;
                 }
                 if (e.KeyChar == '-')
                 {
-                    flag = true;
+                    allowed = true;
                 }
             }
             else if (this.TextFormatting.Style == TextFormatIntegerStyle.Binary)
             {
                 if ((e.KeyChar >= '0') && (e.KeyChar <= '1'))
                 {
-                    flag = true;
+                    allowed = true;
                 }
             }
             else if (this.TextFormatting.Style == TextFormatIntegerStyle.Octal)
             {
                 if ((e.KeyChar >= '0') && (e.KeyChar <= '7'))
                 {
-                    flag = true;
+                    allowed = true;
                 }
             }
             else if (this.TextFormatting.Style == TextFormatIntegerStyle.Hexidecimal)
             {
                 if ((e.KeyChar >= '0') && (e.KeyChar <= '9'))
                 {
-                    flag = true;
+                    allowed = true;
                 }
                 if ((e.KeyChar >= 'A') && (e.KeyChar <= 'F'))
                 {
-                    flag = true;
+                    allowed = true;
                 }
                 if ((e.KeyChar >= 'a') && (e.KeyChar <= 'f'))
                 {
-                    flag = true;
+                    allowed = true;
                 }
             }
             if (e.KeyChar == '\r')
@@ -177,7 +177,7 @@ namespace Solvonex.Instrumentation.Standard
             }
             else
             {
-                e.Handled = !flag;
+                e.Handled = !allowed;
             }
         }
 
