@@ -81,9 +81,9 @@ namespace Solvonex.Instrumentation.Standard {
 
         protected override Size CalculateAutoSize(int innerWidth, int innerHeight) {
             UpdateCharacterCounts();
-            var nzero = ((ISegment7)Segment).GetRequiredSize(Segment7Character.Number0);
-            var ncolon = ((ISegment7)Segment).GetRequiredSize(Segment7Character.Seperator0);
-            return new Size((nzero.Width + DigitSpacing + 1) * m_CharCount + (ncolon.Width + DigitSpacing + 1) * m_ColonCount - DigitSpacing, nzero.Height + 1);
+            var digitSize = ((ISegment7)Segment).GetRequiredSize(Segment7Character.Number0);
+            var colonSize = ((ISegment7)Segment).GetRequiredSize(Segment7Character.Seperator0);
+            return new Size((digitSize.Width + DigitSpacing + 1) * m_CharCount + (colonSize.Width + DigitSpacing + 1) * m_ColonCount - DigitSpacing, digitSize.Height + 1);
         }
 
         protected override void PropertyChangedHook(object sender, string propertyName) {
@@ -165,27 +165,27 @@ namespace Solvonex.Instrumentation.Standard {
 
         private void UpdateCharacterCounts() {
             m_CharCount = 0;
-            int ncountColon = 0;
+            int groupCount = 0;
             if (ShowHours) {
                 m_CharCount += 2;
-                ncountColon++;
+                groupCount++;
             }
 
             if (ShowMinutes) {
                 m_CharCount += 2;
-                ncountColon++;
+                groupCount++;
             }
 
             if (ShowSeconds) {
                 m_CharCount += 2;
-                ncountColon++;
+                groupCount++;
             }
 
             if (ShowMilliseconds) {
                 m_CharCount += 3;
             }
 
-            m_ColonCount = ncountColon - 1;
+            m_ColonCount = groupCount - 1;
             if (m_ColonCount < 0) {
                 m_ColonCount = 0;
             }
@@ -208,7 +208,7 @@ namespace Solvonex.Instrumentation.Standard {
 
         #region Painting
 
-        private void DrawBlock(PaintArgs p, ref bool NeedsColon, int Value, int Length, bool NeedsPeriod) {
+        private void DrawBlock(PaintArgs p, ref bool NeedsColon, int number, int Length, bool NeedsPeriod) {
             Segment7Character character;
             if (NeedsPeriod) {
                 character = Segment7Character.Seperator3; // Period
@@ -223,13 +223,13 @@ namespace Solvonex.Instrumentation.Standard {
                 p.OffsetX(m_ColonWidth + DigitSpacing);
             }
 
-            string strvalue = Convert.ToString(Value, CultureInfo.InvariantCulture);
-            for (; strvalue.Length < Length; strvalue = '0' + strvalue) {
+            string digits = Convert.ToString(number, CultureInfo.InvariantCulture);
+            for (; digits.Length < Length; digits = '0' + digits) {
             }
 
             // Now we've got a nicely zero padded string
             for (int i = 0; i < Length; i++) {
-                character = Segment.ConvertChar(strvalue[i]);
+                character = Segment.ConvertChar(digits[i]);
                 p.Width = m_DigitWidth;
                 ((ISegment7)Segment).Draw(p, character);
                 p.OffsetX(m_DigitWidth + DigitSpacing);
@@ -251,17 +251,17 @@ namespace Solvonex.Instrumentation.Standard {
                 return;
             }
 
-            int tvalue;
+            int hour;
             if (HourStyle == ClockHourStyle.Hours24) {
-                tvalue = Value.AsDateTime.Hour;
+                hour = Value.AsDateTime.Hour;
             } else {
                 if (Value.AsDateTime.Hour > 12) {
-                    tvalue = Value.AsDateTime.Hour - 12;
+                    hour = Value.AsDateTime.Hour - 12;
                 } else {
                     if (Value.AsDateTime.Hour == 0) {
-                        tvalue = 12;
+                        hour = 12;
                     } else {
-                        tvalue = Value.AsDateTime.Hour;
+                        hour = Value.AsDateTime.Hour;
                     }
                 }
             }
@@ -269,13 +269,13 @@ namespace Solvonex.Instrumentation.Standard {
             m_DigitWidth = (5 * (int)p.Width - 5 * DigitSpacing * (m_CharCount + m_ColonCount - 1)) / (5 * m_CharCount + m_ColonCount);
             m_ColonWidth = m_DigitWidth / 5;
 
-            int initx = ((int)p.Width - m_CharCount * (m_DigitWidth + DigitSpacing) - m_ColonCount * (m_ColonWidth + DigitSpacing) + DigitSpacing) / 2;
+            int leftOffset = ((int)p.Width - m_CharCount * (m_DigitWidth + DigitSpacing) - m_ColonCount * (m_ColonWidth + DigitSpacing) + DigitSpacing) / 2;
 
             p.Color = Segment.ColorOn;
             // Adjust for space for adjacent chars
-            p.Left = initx;
+            p.Left = leftOffset;
             if (ShowHours) {
-                DrawBlock(p, ref NeedsColon, tvalue, 2, false);
+                DrawBlock(p, ref NeedsColon, hour, 2, false);
             }
 
             if (ShowMinutes) {
