@@ -303,16 +303,16 @@ public class SevenSegmentBinary : Classes.SevenSegmentBase
         p.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
         base.Outline.Draw(p);
         text = Classes.TextFormatInteger.ToString(Value.AsLong, Solvonex.Types.TextFormatIntegerStyle.Binary, DigitCount, DigitLeadingStyle);
-        int num;
+        int leftOffset;
         int digitWidth;
         bool tooBig;
 
         tooBig = text.Length > DigitCount;
         digitWidth = ((int)p.Width - (DigitSpacing * (DigitCount - 1))) / DigitCount;
-        num = (((int)p.Width - ((DigitCount) * (digitWidth + DigitSpacing))) + DigitSpacing) / 2;
+        leftOffset = (((int)p.Width - ((DigitCount) * (digitWidth + DigitSpacing))) + DigitSpacing) / 2;
         p.Color = Segment.ColorOn;
         p.Width = digitWidth;
-        p.Left = num;
+        p.Left = leftOffset;
         for (int x = 0; x < DigitCount; x++)
         {
             if (tooBig)

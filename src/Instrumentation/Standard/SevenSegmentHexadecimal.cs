@@ -275,17 +275,17 @@ namespace Solvonex.Instrumentation.Standard
       Segment7Character displayChar;
       Int32 segmentWidth;
       Int32 leftOffset;
-      Boolean negOverRange;
+      Boolean overflow;
 
       p.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 
       this.Outline.Draw(p);
 
-      negOverRange = false;
+      overflow = false;
       String s = TextFormatInteger.ToString(this.Value.AsLong, TextFormatIntegerStyle.HEXADECIMAL_UPPER, this.DigitCount, DigitLeadingStyle);
       if (s.Length > this.DigitCount)
       {
-        negOverRange = true;
+        overflow = true;
       }
       segmentWidth = ((Int32)p.Width - (base.DigitSpacing * (this.DigitCount - 1))) / this.DigitCount;
       leftOffset = ((Int32)p.Width - (this.DigitCount * (segmentWidth + base.DigitSpacing)) + base.DigitSpacing) / 2;
@@ -294,7 +294,7 @@ namespace Solvonex.Instrumentation.Standard
       p.Width = segmentWidth;
       for (Int32 i = 0; i < this.DigitCount; i++)
       {
-        if (negOverRange)
+        if (overflow)
         {
           if (Value.AsLong < 0)
           {
