@@ -259,20 +259,20 @@ namespace Solvonex.Instrumentation.Standard
                 allowed = true;
             }
 
-            if (e.KeyChar == (char)(int)(global::System.Windows.Forms.Keys.Back))
+            if (e.KeyChar == (char)Keys.Back)
             {
                 allowed = true;
             }
 
             // Allow tab to pass through
-			if (e.KeyChar == ((char)(int)(global::System.Windows.Forms.Keys.Tab)))
+			if (e.KeyChar == (char)Keys.Tab)
 			{
 				allowed = true;
 			}
 
 
             // See if the user has pushed enter
-			if (e.KeyChar == ((char)(int)(global::System.Windows.Forms.Keys.Return)))
+			if (e.KeyChar == (char)Keys.Return)
             {
                 // Update the value
                 UpdateValue();
@@ -283,7 +283,7 @@ namespace Solvonex.Instrumentation.Standard
             else
             {
                 // See if the user has pushed the escape key
-				if (e.KeyChar == ((char)(int)(global::System.Windows.Forms.Keys.Escape)))
+				if (e.KeyChar == (char)Keys.Escape)
                 {
                     // Update the text
                     UpdateText();

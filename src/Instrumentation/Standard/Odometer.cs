@@ -122,9 +122,9 @@ namespace Solvonex.Instrumentation.Standard
 
             if (m_LastAutoSizeHeight == innerHeight) return;
 
-            float newFontSize = (float)innerHeight / (1.5f * (float)Font.Height) * Font.Size;
+            float newFontSize = innerHeight / (1.5f * Font.Height) * Font.Size;
 
-            newFontSize = (float)System.Math.Round((double)newFontSize, 2);
+            newFontSize = (float)System.Math.Round(newFontSize, 2);
 
             if(newFontSize > 1)
             {
@@ -306,7 +306,7 @@ namespace Solvonex.Instrumentation.Standard
             p.Graphics.SetClip(p.DrawRectangle);
 
             StringFormat drawStringFormat;
-	        float digitWidth = (float)p.Width / (float)(Digits.Count);
+	        float digitWidth = p.Width / Digits.Count;
 
             string drawString;
             string upString;

@@ -290,7 +290,7 @@ namespace Solvonex.Instrumentation.Standard
       segmentWidth = ((Int32)p.Width - (base.DigitSpacing * (this.DigitCount - 1))) / this.DigitCount;
       leftOffset = ((Int32)p.Width - (this.DigitCount * (segmentWidth + base.DigitSpacing)) + base.DigitSpacing) / 2;
       p.Color = base.Segment.ColorOn;
-      p.Left = (Single)leftOffset;
+      p.Left = leftOffset;
       p.Width = segmentWidth;
       for (Int32 i = 0; i < this.DigitCount; i++)
       {
@@ -311,7 +311,7 @@ namespace Solvonex.Instrumentation.Standard
           displayChar = Segment.ConvertChar(s[i]);
           Segment.Draw(p, displayChar);
         }
-        p.OffsetX((Single)(segmentWidth + base.DigitSpacing));
+        p.OffsetX(segmentWidth + base.DigitSpacing);
       }//for
 
     }//DoPaint

@@ -231,7 +231,7 @@ namespace Solvonex.Instrumentation.Standard
         public ValueLong Value
         {
             get { return m_Value; }
-            set { m_Value.AsLong = (value as ValueLong).AsLong; }
+            set { m_Value.AsLong = value.AsLong; }
         }
 
         #endregion Value
