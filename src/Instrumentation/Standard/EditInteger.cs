@@ -170,7 +170,7 @@ namespace Solvonex.Instrumentation.Standard
                 this.UpdateValue();
                 e.Handled = true;
             }
-            else if (e.KeyChar == '\x001b')
+            else if (e.KeyChar == (char)Keys.Escape)
             {
                 this.UpdateText();
                 e.Handled = true;

@@ -154,12 +154,12 @@ namespace Solvonex.Instrumentation.Standard
 
 		protected override void InternalOnKeyPress(KeyPressEventArgs e)
 		{
-			if (e.KeyChar == (char)13)
+			if (e.KeyChar == (char)Keys.Return)
 			{
 				UpdateValue();
 				e.Handled = true;
 			}
-			else if (e.KeyChar == (char)27)
+			else if (e.KeyChar == (char)Keys.Escape)
 			{
 				UpdateText();
 
