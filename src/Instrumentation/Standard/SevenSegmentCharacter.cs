@@ -118,8 +118,7 @@ namespace Solvonex.Instrumentation.Standard
         /// </summary>
         protected override Size CalculateAutoSize(int innerWidth, int innerHeight)
             {
-            Size ret = ((ISegment7)this.Segment).GetRequiredSize(Value);
-            return new Size(ret.Width, ret.Height);
+            return ((ISegment7)this.Segment).GetRequiredSize(Value);
             }
 
         /// <summary>
