@@ -82,7 +82,7 @@ namespace Solvonex.Instrumentation.Standard
 			TextLayout.AlignmentHorizontal.Margin = 0.5;
 			TextLayout.AlignmentVertical.Style = StringAlignment.Center;
 			TextLayout.AlignmentVertical.Margin = 0.5;
-			TextFormatting.Style = TextFormatIntegerStyle.None;
+			TextFormatting.Style = TextFormatIntegerStyle.Decimal;
 			TextFormatting.FixedLength = 0;
 		}
 		#endregion

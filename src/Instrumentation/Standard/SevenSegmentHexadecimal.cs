@@ -83,7 +83,7 @@ namespace Solvonex.Instrumentation.Standard
     {
       base.SetDefaults();
       DigitCount = 6;
-      DigitLeadingStyle = LeadingStyle.LEADING_SPACE;
+      DigitLeadingStyle = LeadingStyle.Spaces;
       base.Outline.Thickness = 3;
       base.Outline.Color = Color.Black;
     }
@@ -100,7 +100,7 @@ namespace Solvonex.Instrumentation.Standard
     // - - CalculateAutoSize
     protected override Size CalculateAutoSize(Int32 innerWidth, Int32 innerHeight)
     {
-      Size size = Segment.GetRequiredSize(Segment7Character.SEG7CHR_0);
+      Size size = Segment.GetRequiredSize(Segment7Character.ZeroNoDP);
 
       return new Size(((size.Width + this.DigitSpacing + 1) * DigitCount) - this.DigitSpacing, size.Height + 1);
     }//CalculateAutoSize
@@ -282,7 +282,7 @@ namespace Solvonex.Instrumentation.Standard
       this.Outline.Draw(p);
 
       overflow = false;
-      String s = TextFormatInteger.ToString(this.Value.AsLong, TextFormatIntegerStyle.HEXADECIMAL_UPPER, this.DigitCount, DigitLeadingStyle);
+      String s = TextFormatInteger.ToString(this.Value.AsLong, TextFormatIntegerStyle.Hexidecimal, this.DigitCount, DigitLeadingStyle);
       if (s.Length > this.DigitCount)
       {
         overflow = true;

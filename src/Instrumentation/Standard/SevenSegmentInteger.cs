@@ -109,7 +109,7 @@ namespace Solvonex.Instrumentation.Standard
             else
                 digitCount = DigitCount;
 
-            Size size = ((ISegment7)Segment).GetRequiredSize(Types.Segment7Character.ch0);
+            Size size = ((ISegment7)Segment).GetRequiredSize(Types.Segment7Character.ZeroNoDP);
 
             return new Size((size.Width + DigitSpacing + 1) * digitCount - DigitSpacing, size.Height + 1);
         }
