@@ -206,14 +206,14 @@ namespace Solvonex.Design
 		/// </summary>
 		public override void Upload()
 		{
-			Classes.PointerSlider t = Value as Classes.PointerSlider;
+			Classes.PointerSlider p = Value as Classes.PointerSlider;
 
-            ColorPicker.Color = t.Color;
-            TrackColorPicker.Color = t.TrackColor;
-			StyleComboBox.SelectedIndex = (int)t.Style;
-			TrackStyleComboBox.SelectedIndex = (int)t.TrackStyle;
-			WidthNumericUpDown.Value = t.Width;
-			HeightNumericUpDown.Value = t.Height;
+            ColorPicker.Color = p.Color;
+            TrackColorPicker.Color = p.TrackColor;
+			StyleComboBox.SelectedIndex = (int)p.Style;
+			TrackStyleComboBox.SelectedIndex = (int)p.TrackStyle;
+			WidthNumericUpDown.Value = p.Width;
+			HeightNumericUpDown.Value = p.Height;
 		}
 
 		/// <summary>

@@ -245,26 +245,26 @@ namespace Solvonex.Design
 
 		public override void Upload()
 		{
-			PointerSwitchPanel m = Value as PointerSwitchPanel;
+			PointerSwitchPanel pointer = Value as PointerSwitchPanel;
 
-			BackColorPicker.Color = m.BackColor;
-			MarginNumericUpDown.Value = m.Margin;
-			EdgeWidthNumericUpDown.Value = m.EdgeWidth;
-			HandleWidthNumericUpDown.Value = m.HandleWidth;
-			EdgeColorPicker.Color = m.EdgeColor;
-			HandleColorPicker.Color = m.HandleColor;
+			BackColorPicker.Color = pointer.BackColor;
+			MarginNumericUpDown.Value = pointer.Margin;
+			EdgeWidthNumericUpDown.Value = pointer.EdgeWidth;
+			HandleWidthNumericUpDown.Value = pointer.HandleWidth;
+			EdgeColorPicker.Color = pointer.EdgeColor;
+			HandleColorPicker.Color = pointer.HandleColor;
 		}
 
 		public override void Download()
 		{
-			PointerSwitchPanel m = Value as PointerSwitchPanel;
+			PointerSwitchPanel pointer = Value as PointerSwitchPanel;
 
-			m.BackColor = BackColorPicker.Color;
-			m.Margin = (int)MarginNumericUpDown.Value;
-			m.EdgeWidth = (int)EdgeWidthNumericUpDown.Value;
-			m.HandleWidth = (int)HandleWidthNumericUpDown.Value;
-			m.EdgeColor = EdgeColorPicker.Color;
-			m.HandleColor = HandleColorPicker.Color;
+			pointer.BackColor = BackColorPicker.Color;
+			pointer.Margin = (int)MarginNumericUpDown.Value;
+			pointer.EdgeWidth = (int)EdgeWidthNumericUpDown.Value;
+			pointer.HandleWidth = (int)HandleWidthNumericUpDown.Value;
+			pointer.EdgeColor = EdgeColorPicker.Color;
+			pointer.HandleColor = HandleColorPicker.Color;
 		}
 
         public void Setup()

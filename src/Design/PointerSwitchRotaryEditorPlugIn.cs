@@ -115,22 +115,22 @@ namespace Solvonex.Design
 
 		public override void Upload()
 		{
-			PointerSwitchRotary m = Value as PointerSwitchRotary;
+			PointerSwitchRotary pointer = Value as PointerSwitchRotary;
 
-			StyleComboBox.SelectedIndex = (int)m.Style;
-			ColorPicker.Color = m.Color;
-			LengthNumericUpDown.Value = m.Length;
-			WidthNumericUpDown.Value = m.Width;
+			StyleComboBox.SelectedIndex = (int)pointer.Style;
+			ColorPicker.Color = pointer.Color;
+			LengthNumericUpDown.Value = pointer.Length;
+			WidthNumericUpDown.Value = pointer.Width;
 		}
 
 		public override void Download()
 		{
-			PointerSwitchRotary m = Value as PointerSwitchRotary;
+			PointerSwitchRotary pointer = Value as PointerSwitchRotary;
 
-			m.Style = (PointerStyleSwitchRotary)StyleComboBox.SelectedIndex;
-			m.Color = ColorPicker.Color;
-			m.Length = (int)LengthNumericUpDown.Value;
-			m.Width = (int)WidthNumericUpDown.Value;
+			pointer.Style = (PointerStyleSwitchRotary)StyleComboBox.SelectedIndex;
+			pointer.Color = ColorPicker.Color;
+			pointer.Length = (int)LengthNumericUpDown.Value;
+			pointer.Width = (int)WidthNumericUpDown.Value;
 		}
 	}
 

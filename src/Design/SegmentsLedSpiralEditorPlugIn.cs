@@ -227,26 +227,26 @@ namespace Solvonex.Design
 
 		public override void Upload()
 		{
-			Solvonex.Classes.SegmentsLedSpiral ind = Value as Solvonex.Classes.SegmentsLedSpiral;
+			Solvonex.Classes.SegmentsLedSpiral segments = Value as Solvonex.Classes.SegmentsLedSpiral;
 
-            ColorPicker.Color = ind.Color;
-			StyleComboBox.SelectedIndex = ( int )ind.Style;
-            ShowOffSegmentsCheckBox.Checked = ind.ShowOffSegments;
-            SeperationNumericUpDown.Value = ind.Separation;
-            ThicknessNumericUpDown.Value = ind.Thickness;
-            WidthNumericUpDown.Value = ind.Width;
+            ColorPicker.Color = segments.Color;
+			StyleComboBox.SelectedIndex = ( int )segments.Style;
+            ShowOffSegmentsCheckBox.Checked = segments.ShowOffSegments;
+            SeperationNumericUpDown.Value = segments.Separation;
+            ThicknessNumericUpDown.Value = segments.Thickness;
+            WidthNumericUpDown.Value = segments.Width;
 		}
 
 		public override void Download()
 		{
-			Solvonex.Classes.SegmentsLedSpiral ind = Value as Solvonex.Classes.SegmentsLedSpiral;
+			Solvonex.Classes.SegmentsLedSpiral segments = Value as Solvonex.Classes.SegmentsLedSpiral;
 
-            ind.Color = ColorPicker.Color;
-            ind.Style = ( Solvonex.Types.SegmentsLedStyle )StyleComboBox.SelectedIndex;
-            ind.ShowOffSegments = ShowOffSegmentsCheckBox.Checked;
-            ind.Separation = ( int )SeperationNumericUpDown.Value;
-            ind.Thickness = ( int )ThicknessNumericUpDown.Value;
-            ind.Width = ( int )WidthNumericUpDown.Value;
+            segments.Color = ColorPicker.Color;
+            segments.Style = ( Solvonex.Types.SegmentsLedStyle )StyleComboBox.SelectedIndex;
+            segments.ShowOffSegments = ShowOffSegmentsCheckBox.Checked;
+            segments.Separation = ( int )SeperationNumericUpDown.Value;
+            segments.Thickness = ( int )ThicknessNumericUpDown.Value;
+            segments.Width = ( int )WidthNumericUpDown.Value;
 		}
 
 		#endregion
