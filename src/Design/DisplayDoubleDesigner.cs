@@ -59,18 +59,18 @@ namespace Solvonex.Design {
 
 			get {
 
-				Solvonex.Classes.ControlBase myDisplayDoub=base.Component as Solvonex.Classes.ControlBase;
+				Solvonex.Classes.ControlBase ctrl=base.Component as Solvonex.Classes.ControlBase;
 
-				if(!myDisplayDoub.AutoSize){
+				if(!ctrl.AutoSize){
 					return base.SelectionRules;
 				}else{
-					if(myDisplayDoub.Rotation==Types.RotationQuad.None){
+					if(ctrl.Rotation==Types.RotationQuad.None){
 						//we only auto size the height based upon the text font
 						return base.SelectionRules & ~SelectionRules.TopSizeable & ~SelectionRules.BottomSizeable;
-					}else if(myDisplayDoub.Rotation==Types.RotationQuad.Rotate90){
+					}else if(ctrl.Rotation==Types.RotationQuad.Rotate90){
 						// we auto size the width, only allow it to be changed for height
 						return base.SelectionRules & ~SelectionRules.LeftSizeable & ~SelectionRules.RightSizeable;
-					}else if(myDisplayDoub.Rotation==Types.RotationQuad.Rotate180){
+					}else if(ctrl.Rotation==Types.RotationQuad.Rotate180){
 						//we only auto size the height based upon the text font
 						return base.SelectionRules & ~SelectionRules.TopSizeable & ~SelectionRules.BottomSizeable;
 					}else{
