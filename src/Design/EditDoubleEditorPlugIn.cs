@@ -163,30 +163,30 @@ namespace Solvonex.Design
 
         public override void Upload()
         {
-            EditDouble double2 = base.Value as EditDouble;
-            this.ReadOnlyCheckBox.Checked = double2.ReadOnly;
-            this.AutoSizeCheckBox.Checked = double2.AutoSize;
-            this.UpdateOnLostFocusCheckBox.Checked = double2.UpdateOnLostFocus;
-            this.FontButton.Font = double2.Font;
-            this.ForeColorPicker.Color = double2.ForeColor;
-            this.BackColorPicker.Color = double2.BackColor;
-            this.MaxLengthNumericUpDown.Value = double2.MaxLength;
-            this.TextAlignComboBox.SelectedIndex = (int) double2.TextAlign;
-            this.BorderStyleComboBox.SelectedIndex = (int) double2.BorderStyle;
+            EditDouble edit = base.Value as EditDouble;
+            this.ReadOnlyCheckBox.Checked = edit.ReadOnly;
+            this.AutoSizeCheckBox.Checked = edit.AutoSize;
+            this.UpdateOnLostFocusCheckBox.Checked = edit.UpdateOnLostFocus;
+            this.FontButton.Font = edit.Font;
+            this.ForeColorPicker.Color = edit.ForeColor;
+            this.BackColorPicker.Color = edit.BackColor;
+            this.MaxLengthNumericUpDown.Value = edit.MaxLength;
+            this.TextAlignComboBox.SelectedIndex = (int) edit.TextAlign;
+            this.BorderStyleComboBox.SelectedIndex = (int) edit.BorderStyle;
         }
 
         public override void Download()
         {
-            EditDouble double2 = base.Value as EditDouble;
-            double2.ReadOnly = this.ReadOnlyCheckBox.Checked;
-            double2.AutoSize = this.AutoSizeCheckBox.Checked;
-            double2.UpdateOnLostFocus = this.UpdateOnLostFocusCheckBox.Checked;
-            double2.Font = this.FontButton.Font;
-            double2.ForeColor = this.ForeColorPicker.Color;
-            double2.BackColor = this.BackColorPicker.Color;
-            double2.MaxLength = (int) this.MaxLengthNumericUpDown.Value;
-            double2.TextAlign = (HorizontalAlignment) this.TextAlignComboBox.SelectedIndex;
-            double2.BorderStyle = (System.Windows.Forms.BorderStyle) this.BorderStyleComboBox.SelectedIndex;
+            EditDouble edit = base.Value as EditDouble;
+            edit.ReadOnly = this.ReadOnlyCheckBox.Checked;
+            edit.AutoSize = this.AutoSizeCheckBox.Checked;
+            edit.UpdateOnLostFocus = this.UpdateOnLostFocusCheckBox.Checked;
+            edit.Font = this.FontButton.Font;
+            edit.ForeColor = this.ForeColorPicker.Color;
+            edit.BackColor = this.BackColorPicker.Color;
+            edit.MaxLength = (int) this.MaxLengthNumericUpDown.Value;
+            edit.TextAlign = (HorizontalAlignment) this.TextAlignComboBox.SelectedIndex;
+            edit.BorderStyle = (System.Windows.Forms.BorderStyle) this.BorderStyleComboBox.SelectedIndex;
         }
 
         public void Setup()

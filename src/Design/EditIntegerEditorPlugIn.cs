@@ -228,19 +228,19 @@ namespace Solvonex.Design
 
         public override void Upload()
         {
-            EditInteger LabelObject = Value as EditInteger;
+            EditInteger edit = Value as EditInteger;
 
-            ReadOnlyCheckBox.Checked = LabelObject.ReadOnly;
-            AutoSizeCheckBox.Checked = LabelObject.AutoSize;
-            UpdateOnLostFocusCheckBox.Checked = LabelObject.UpdateOnLostFocus;
+            ReadOnlyCheckBox.Checked = edit.ReadOnly;
+            AutoSizeCheckBox.Checked = edit.AutoSize;
+            UpdateOnLostFocusCheckBox.Checked = edit.UpdateOnLostFocus;
 
-            FontButton.Font = LabelObject.Font;
-			ForeColorPicker.Color = LabelObject.ForeColor;
-			BackColorPicker.Color = LabelObject.BackColor;
+            FontButton.Font = edit.Font;
+			ForeColorPicker.Color = edit.ForeColor;
+			BackColorPicker.Color = edit.BackColor;
 
-            MaxLengthNumericUpDown.Value = LabelObject.MaxLength;
-            TextAlignComboBox.SelectedIndex = (int)LabelObject.TextAlign;
-            BorderStyleComboBox.SelectedIndex = (int)LabelObject.BorderStyle;
+            MaxLengthNumericUpDown.Value = edit.MaxLength;
+            TextAlignComboBox.SelectedIndex = (int)edit.TextAlign;
+            BorderStyleComboBox.SelectedIndex = (int)edit.BorderStyle;
         }
 
         #endregion
@@ -249,17 +249,17 @@ namespace Solvonex.Design
 
         public override void Download()
         {
-            EditInteger LabelObject = Value as EditInteger;
+            EditInteger edit = Value as EditInteger;
 
-            LabelObject.ReadOnly = ReadOnlyCheckBox.Checked;
-            LabelObject.AutoSize = AutoSizeCheckBox.Checked;
-            LabelObject.UpdateOnLostFocus = UpdateOnLostFocusCheckBox.Checked;
-            LabelObject.Font = FontButton.Font;
-			LabelObject.ForeColor = ForeColorPicker.Color;
-			LabelObject.BackColor = BackColorPicker.Color;
-            LabelObject.MaxLength = (int)MaxLengthNumericUpDown.Value;
-            LabelObject.TextAlign = (HorizontalAlignment)TextAlignComboBox.SelectedIndex;
-            LabelObject.BorderStyle = (BorderStyle)BorderStyleComboBox.SelectedIndex;
+            edit.ReadOnly = ReadOnlyCheckBox.Checked;
+            edit.AutoSize = AutoSizeCheckBox.Checked;
+            edit.UpdateOnLostFocus = UpdateOnLostFocusCheckBox.Checked;
+            edit.Font = FontButton.Font;
+			edit.ForeColor = ForeColorPicker.Color;
+			edit.BackColor = BackColorPicker.Color;
+            edit.MaxLength = (int)MaxLengthNumericUpDown.Value;
+            edit.TextAlign = (HorizontalAlignment)TextAlignComboBox.SelectedIndex;
+            edit.BorderStyle = (BorderStyle)BorderStyleComboBox.SelectedIndex;
         }
 
         #endregion

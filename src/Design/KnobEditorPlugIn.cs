@@ -160,13 +160,13 @@ namespace Solvonex.Design
 
         public override void Upload()
         {
-            Knob value = this.Value as Knob;
+            Knob knob = this.Value as Knob;
 
-            this.AutoSizeCheckBox.Checked = value.AutoSize;
-            this.FontButton.Font = value.Font;
-            this.ForeColorPicker.Color = value.ForeColor;
-            this.BackColorPicker.Color = value.BackColor;
-            this.RotationComboBox.SelectedIndex = (Int32)value.Rotation;
+            this.AutoSizeCheckBox.Checked = knob.AutoSize;
+            this.FontButton.Font = knob.Font;
+            this.ForeColorPicker.Color = knob.ForeColor;
+            this.BackColorPicker.Color = knob.BackColor;
+            this.RotationComboBox.SelectedIndex = (Int32)knob.Rotation;
         }
 
         #endregion
@@ -174,13 +174,13 @@ namespace Solvonex.Design
 
         public override void Download()
         {
-            Knob value = this.Value as Knob;
+            Knob knob = this.Value as Knob;
 
-            value.AutoSize = this.AutoSizeCheckBox.Checked;
-            value.Font = this.FontButton.Font;
-            value.ForeColor = this.ForeColorPicker.Color;
-            value.BackColor = this.BackColorPicker.Color;
-            value.Rotation = (RotationQuad)this.RotationComboBox.SelectedIndex;
+            knob.AutoSize = this.AutoSizeCheckBox.Checked;
+            knob.Font = this.FontButton.Font;
+            knob.ForeColor = this.ForeColorPicker.Color;
+            knob.BackColor = this.BackColorPicker.Color;
+            knob.Rotation = (RotationQuad)this.RotationComboBox.SelectedIndex;
         }
 
         #endregion

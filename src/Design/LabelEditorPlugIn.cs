@@ -190,16 +190,16 @@ namespace Solvonex.Design
 			}
 		public override void Download()
 			{
-      Label obj = ( Label )Value;
+      Label ctrl = ( Label )Value;
       
-      obj.AutoSize = AutoSizeCheckBox.Checked;
-      obj.Font = FontButton.Font;
+      ctrl.AutoSize = AutoSizeCheckBox.Checked;
+      ctrl.Font = FontButton.Font;
 
-      obj.BackColor = BackColorPicker.Color;
-      obj.ForeColor = ForeColorPicker.Color;
+      ctrl.BackColor = BackColorPicker.Color;
+      ctrl.ForeColor = ForeColorPicker.Color;
 
-			obj.Text = TextEditMultiLine.Text;
-      obj.Rotation = ( RotationQuad )RotationComboBox.SelectedIndex;
+			ctrl.Text = TextEditMultiLine.Text;
+      ctrl.Rotation = ( RotationQuad )RotationComboBox.SelectedIndex;
 			}
 		public void Setup()
 			{

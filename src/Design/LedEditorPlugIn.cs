@@ -157,14 +157,14 @@ namespace Solvonex.Design
 		/// </summary>
 		public override void Upload()
 		{
-			Led Control;
-			Control = Value as Led;
+			Led led;
+			led = Value as Led;
 
-			AutoSizeCheckBox.Checked = Control.AutoSize;
-			FontButton.Font = Control.Font;
-			BackColorPicker.Color = Control.BackColor;
-			ForeColorPicker.Color = Control.ForeColor;
-			RotationComboBox.SelectedIndex = (Int32) Control.Rotation;
+			AutoSizeCheckBox.Checked = led.AutoSize;
+			FontButton.Font = led.Font;
+			BackColorPicker.Color = led.BackColor;
+			ForeColorPicker.Color = led.ForeColor;
+			RotationComboBox.SelectedIndex = (Int32) led.Rotation;
 		}
 		
 		/// <summary>
@@ -172,14 +172,14 @@ namespace Solvonex.Design
 		/// </summary>
 		public override void Download()
 		{
-			Led Control;
-			Control = Value as Led;
+			Led led;
+			led = Value as Led;
 
-			Control.AutoSize = AutoSizeCheckBox.Checked;
-			Control.Font = FontButton.Font;
-			Control.BackColor = BackColorPicker.Color;
-			Control.ForeColor = ForeColorPicker.Color;
-			Control.Rotation = (RotationQuad) RotationComboBox.SelectedIndex;
+			led.AutoSize = AutoSizeCheckBox.Checked;
+			led.Font = FontButton.Font;
+			led.BackColor = BackColorPicker.Color;
+			led.ForeColor = ForeColorPicker.Color;
+			led.Rotation = (RotationQuad) RotationComboBox.SelectedIndex;
 		}
 
 		/// <summary>

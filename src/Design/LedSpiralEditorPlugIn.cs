@@ -160,13 +160,13 @@ namespace Solvonex.Design
 		/// </summary>
 		public override void Upload()
 		{
-			LedSpiral Control;
-			Control = Value as LedSpiral;
+			LedSpiral spiral;
+			spiral = Value as LedSpiral;
 
-			AutoSizeCheckBox.Checked = Control.AutoSize;
-			BackColorPicker.Color = Control.BackColor;
-			RotationComboBox.SelectedIndex = (Int32) Control.Rotation;
-			InnerRadiusNumericUpDown.Value = (decimal) Control.InnerRadius;
+			AutoSizeCheckBox.Checked = spiral.AutoSize;
+			BackColorPicker.Color = spiral.BackColor;
+			RotationComboBox.SelectedIndex = (Int32) spiral.Rotation;
+			InnerRadiusNumericUpDown.Value = (decimal) spiral.InnerRadius;
 		}
 		
 		/// <summary>
@@ -174,13 +174,13 @@ namespace Solvonex.Design
 		/// </summary>
 		public override void Download()
 		{
-			LedSpiral Control;
-			Control = Value as LedSpiral;
+			LedSpiral spiral;
+			spiral = Value as LedSpiral;
 
-			Control.AutoSize = AutoSizeCheckBox.Checked;
-			Control.BackColor = BackColorPicker.Color;
-			Control.Rotation = (RotationQuad) RotationComboBox.SelectedIndex;
-			Control.InnerRadius = (Int32) InnerRadiusNumericUpDown.Value;
+			spiral.AutoSize = AutoSizeCheckBox.Checked;
+			spiral.BackColor = BackColorPicker.Color;
+			spiral.Rotation = (RotationQuad) RotationComboBox.SelectedIndex;
+			spiral.InnerRadius = (Int32) InnerRadiusNumericUpDown.Value;
 		}
 
 		/// <summary>
