@@ -174,7 +174,7 @@ namespace Solvonex.Design
 			FontButton.Font = gauge.Font;
 			BackColorPicker.Color = gauge.BackColor;
 			ForeColorPicker.Color = gauge.ForeColor;
-			InnerRadiusNumericUpDown.Value = (decimal)gauge.InnerRadius;
+			InnerRadiusNumericUpDown.Value = gauge.InnerRadius;
 			RotationComboBox.SelectedIndex = (int)gauge.Rotation;
 		}
 

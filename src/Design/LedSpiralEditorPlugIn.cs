@@ -166,7 +166,7 @@ namespace Solvonex.Design
 			AutoSizeCheckBox.Checked = spiral.AutoSize;
 			BackColorPicker.Color = spiral.BackColor;
 			RotationComboBox.SelectedIndex = (Int32) spiral.Rotation;
-			InnerRadiusNumericUpDown.Value = (decimal) spiral.InnerRadius;
+			InnerRadiusNumericUpDown.Value = spiral.InnerRadius;
 		}
 		
 		/// <summary>
