@@ -69,10 +69,7 @@ namespace Solvonex.Design
             this.ReadOnlyCheckBox.TabIndex = 1;
             this.ReadOnlyCheckBox.Text = "Read Only";
             this.MaxLengthNumericUpDown.Location = new Point(0x128, 2);
-            NumericUpDown maximum = this.MaxLengthNumericUpDown;
-            int[] bits = new int[4];
-            bits[0] = int.MaxValue;
-            maximum.Maximum = new decimal(bits);
+            this.MaxLengthNumericUpDown.Maximum = new decimal(new int[] { int.MaxValue, 0, 0, 0 });
             this.MaxLengthNumericUpDown.Name = "MaxLengthNumericUpDown";
             this.MaxLengthNumericUpDown.Size = new System.Drawing.Size(0x38, 20);
             this.MaxLengthNumericUpDown.TabIndex = 5;
