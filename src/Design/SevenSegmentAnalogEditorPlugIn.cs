@@ -234,12 +234,12 @@ public class SevenSegmentAnalogEditorPlugIn : PlugInStandard
         global::Solvonex.Instrumentation.Standard.SevenSegmentAnalog control;
 
         control = Value as Solvonex.Instrumentation.Standard.SevenSegmentAnalog;
-        ShowSignCheckBox.Checked = (bool)control.ShowSign;
-        DigitSpacingNumericUpDown.Value = ((decimal)control.DigitSpacing);
-        DigitCountNumericUpDown.Value = ((decimal)control.DigitCount);
-        PrecisionNumericUpDown.Value = ((decimal)control.Precision);
-        AutoSizeCheckBox.Checked = (bool)control.AutoSize;
-        BackColorPicker.Color = (global::System.Drawing.Color)control.BackColor;
+        ShowSignCheckBox.Checked = control.ShowSign;
+        DigitSpacingNumericUpDown.Value = control.DigitSpacing;
+        DigitCountNumericUpDown.Value = control.DigitCount;
+        PrecisionNumericUpDown.Value = control.Precision;
+        AutoSizeCheckBox.Checked = control.AutoSize;
+        BackColorPicker.Color = control.BackColor;
         DigitLeadingStyleComboBox.SelectedIndex = (int)control.DigitLeadingStyle;
         RotationComboBox.SelectedIndex = (int)control.Rotation;
         //End Sub

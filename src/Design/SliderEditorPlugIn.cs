@@ -36,7 +36,7 @@ namespace Solvonex.Design {
 
     protected override void Dispose(bool disposing) {
 
-      if (disposing && ((object)(components) != null)) {
+      if (disposing && components != null) {
         components.Dispose();
       } // if
 

@@ -487,7 +487,7 @@ namespace Solvonex.Design
 			PositionText2EditMultiLine.Text = val.PositionText2;
 			PositionText3EditMultiLine.Text = val.PositionText3;
 			DrawOutlineCheckBox.Checked = val.DrawOutline;
-			PositionCountNumericUpDown.Value = (decimal)(val.PositionCount);
+			PositionCountNumericUpDown.Value = val.PositionCount;
 			BackColorPicker.Color = val.BackColor;
 			ForeColorActivePicker.Color = val.ForeColorActive;
 			ForeColorInactivePicker.Color = val.ForeColorInactive;
