@@ -216,28 +216,28 @@ namespace Solvonex.Design
 
         public override void Upload()
         {
-            OdometerDigits logic = Value as OdometerDigits;
+            OdometerDigits digits = Value as OdometerDigits;
 
-            BackColor1Picker.Color = logic.BackColor1;
-            BackColor2Picker.Color = logic.BackColor2;
-            BorderColorPicker.Color = logic.BorderColor;
-            ForeColorPicker.Color = logic.ForeColor;
-            CountNumericUpDown.Value = logic.Count;
+            BackColor1Picker.Color = digits.BackColor1;
+            BackColor2Picker.Color = digits.BackColor2;
+            BorderColorPicker.Color = digits.BorderColor;
+            ForeColorPicker.Color = digits.ForeColor;
+            CountNumericUpDown.Value = digits.Count;
 
-            BackStyleComboBox.SelectedIndex = (int)logic.BackStyle;
+            BackStyleComboBox.SelectedIndex = (int)digits.BackStyle;
         }
 
         public override void Download()
         {
-            OdometerDigits logic = Value as OdometerDigits;
+            OdometerDigits digits = Value as OdometerDigits;
 
-            logic.BackColor1 = BackColor1Picker.Color;
-            logic.BackColor2 = BackColor2Picker.Color;
-            logic.BorderColor = BorderColorPicker.Color;
-            logic.ForeColor = ForeColorPicker.Color;
-            logic.Count = (int)CountNumericUpDown.Value;
+            digits.BackColor1 = BackColor1Picker.Color;
+            digits.BackColor2 = BackColor2Picker.Color;
+            digits.BorderColor = BorderColorPicker.Color;
+            digits.ForeColor = ForeColorPicker.Color;
+            digits.Count = (int)CountNumericUpDown.Value;
 
-            logic.BackStyle = (OdometerBackStyle)BackStyleComboBox.SelectedIndex;
+            digits.BackStyle = (OdometerBackStyle)BackStyleComboBox.SelectedIndex;
 
         }
 
