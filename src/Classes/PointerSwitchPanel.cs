@@ -4,7 +4,7 @@ namespace Solvonex.Classes
 	using System.Drawing;
 	using PlugIns=Solvonex.Design;
 
-	[Editor(typeof(Solvonex.Design.PointerSwitchPanelUITypeEditor), typeof(System.Drawing.Design.UITypeEditor)),
+	[Editor(typeof(PlugIns.PointerSwitchPanelUITypeEditor), typeof(System.Drawing.Design.UITypeEditor)),
 	 Description("")]
 	public sealed class PointerSwitchPanel: SubClassBase, IPointerSwitchPanel
 	{
